@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class ChapterMenu_Toggle : MonoBehaviour
+{
+    public Chapter_GUI chgui;
+
+    public ChapterMenu_Toggle()
+    {
+    }
+
+    /// <summary>
+    /// Clearing Intro lets Chapter_GUI draw the tutorial and day buttons.
+    /// </summary>
+    public void SwitchonGUI()
+    {
+        this.chgui.Intro = false;
+    }
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// Has no members, so it carries no state or behavior.
+/// </summary>
+internal class EmptyHelper {
+}

@@ -1,0 +1,21 @@
+/// <summary>
+/// Animation-event targets that show and hide the main menu info text.
+/// </summary>
+public class InfoToggle : UnityEngine.MonoBehaviour {
+
+	public MainMenuGUI MMGui;
+
+	public InfoToggle()
+	{
+	}
+
+	public void ShowingInfoText()
+	{
+		this.MMGui.ShowinfoText = true;
+	}
+
+	public void HidingInfoText()
+	{
+		this.MMGui.ShowinfoText = false;
+	}
+}
