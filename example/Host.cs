@@ -75,26 +75,32 @@ public class Host
 		return !Quit;
 	}
 
-	// "click NAME [N]": the N-th button of the last pass with that style, text or texture name.
+	// "click NAME [N]": the N-th button of the last pass with that style, text or texture name. A
+	// name that ends in a number ("Day 1") is taken whole when a button has it.
 	private void Click(string[] words)
 	{
-		int n = 1;
-		int count = words.Length - 1;
-		if (count > 1 && int.TryParse(words[words.Length - 1], out n))
-			count--;
+		string whole = string.Join(" ", words, 1, words.Length - 1);
+		int n;
+		if (words.Length > 2 && Find(whole, 1) == null && int.TryParse(words[words.Length - 1], out n))
+			whole = string.Join(" ", words, 1, words.Length - 2);
 		else
 			n = 1;
-		string name = string.Join(" ", words, 1, count);
-		foreach (GUI.Drawn d in GUI.LastPass)
+		GUI.Drawn d = Find(whole, n);
+		if (d == null)
 		{
-			if (d.button && OnScreen(d) && (d.style == name || d.text == name) && --n == 0)
-			{
-				GUI.Click(d.rect.center);
-				Engine.Frame();
-				return;
-			}
+			output.WriteLine("no button " + whole);
+			return;
 		}
-		output.WriteLine("no button " + name);
+		GUI.Click(d.rect.center);
+		Engine.Frame();
+	}
+
+	private static GUI.Drawn Find(string name, int n)
+	{
+		foreach (GUI.Drawn d in GUI.LastPass)
+			if (d.button && OnScreen(d) && (d.style == name || d.text == name) && --n == 0)
+				return d;
+		return null;
 	}
 
 	private static bool OnScreen(GUI.Drawn d)

@@ -279,6 +279,7 @@ public static class Scenes
 			tb.ingredientPlanes[c] = Sprite("Order_" + c);
 			tb.ingredientPlanes[c].transform.position = new Vector3(2f, 4f, 0f);
 			Get<SpriteRenderer>(tb.ingredientPlanes[c]).sprite = new Sprite(Ingredients[CustomerControl.customerToShelfIngredient(c)]);
+			Get<SpriteRenderer>(tb.ingredientPlanes[c]).enabled = false;
 		}
 		gui.Textboxanim = textbox;
 
