@@ -40,9 +40,7 @@ public class MainMenuGUI_Old : MonoBehaviour {
 		soundButtonRect = new Rect(20, 20, 100, 100);
 		musicButtonRect = new Rect(20, 140, 100, 100);
 		aboutButtonRect = new Rect(20, 260, 100, 100);
-		// Continue shares the about button's rect, so both sit on the same spot and one click can
-		// hit either.
-		continueButtonRect = new Rect(20, 260, 100, 100);
+		continueButtonRect = new Rect(20, 380, 100, 100);
 		
 		optionShow = false;
 	}
