@@ -381,9 +381,9 @@ public class GameGUI : MonoBehaviour {
 
 		}
 		
-		// The first star triggers once Countmoney reaches goalMoney - 1. The sound plays on the
-		// first call past that point, and the thermometer star is raised on later calls.
-		if (Countmoney > (gameControl.goalMoney - 2)) {
+		// The first star triggers once Countmoney reaches goalMoney. The sound plays on the first
+		// call past that point, and the thermometer star is raised on later calls.
+		if (Countmoney > (gameControl.goalMoney - 1)) {
 		
 			if (Startget == 0) {
 				Startget++;
@@ -479,9 +479,9 @@ public class GameGUI : MonoBehaviour {
 			}
 			
 			Settings settings = (Settings)GameObject.Find ("_SETTINGS").GetComponent("Settings");
-			// Settings week and day appear to be zero-based, so week 2 day 5 is the last day.
-			// These messages are skipped when day is 5 or week is 2.
-			if(Won_Star_01 && settings.day != 5 && settings.week != 2){
+			// Settings week and day are zero-based, so week 2 day 5 is the last day. These messages
+			// are skipped only there.
+			if(Won_Star_01 && (settings.day != 5 || settings.week != 2)){
 				Winmessages [1].GetComponent<SpriteRenderer> ().enabled = true;
 									int i = LevelTable.getLevelUnlocks();
 					if (Won_Star_01  && i != -1) {
@@ -521,7 +521,7 @@ public class GameGUI : MonoBehaviour {
 			}
 			
 			Settings settings = (Settings)GameObject.Find ("_SETTINGS").GetComponent("Settings");
-			if(Won_Star_01 && settings.day != 5 && settings.week != 2){
+			if(Won_Star_01 && (settings.day != 5 || settings.week != 2)){
 				Winmessages [1].GetComponent<SpriteRenderer> ().enabled = true;
 				int i = LevelTable.getLevelUnlocks();
 				if (Won_Star_01 && i != -1) {
@@ -760,7 +760,7 @@ public class GameGUI : MonoBehaviour {
 			//Music
 			if (GUI.Button(menu_audioRect, string.Empty, (PlayerPrefs.GetInt("audio", 1) == 1) ? "buttonaudioon" : "buttonaudiooff")) {
 				buttonclickaudio();
-				if(PlayerPrefs.GetInt("audio") == 1){
+				if(PlayerPrefs.GetInt("audio", 1) == 1){
 					PlayerPrefs.SetInt("audio", 0);
 					AudioListener.volume = 0f;
 				}else{

@@ -438,12 +438,9 @@ public class GameGUI_Endless : GameGUI {
 				this.gameControl.startGame();
 				this.showMenuButtons = false;
 			}
-			// The skin picks the default of 1 when "audio" is unset, but the toggle reads it with
-			// a default of 0, so the first tap on a fresh install turns sound on (volume 1)
-			// instead of off.
 			if (UnityEngine.GUI.Button(this.menu_audioRect, string.Empty, UnityEngine.PlayerPrefs.GetInt("audio", 1) == 1 ? "buttonaudioon" : "buttonaudiooff")) {
 				this.buttonclickaudio();
-				if (UnityEngine.PlayerPrefs.GetInt("audio") == 1) {
+				if (UnityEngine.PlayerPrefs.GetInt("audio", 1) == 1) {
 					UnityEngine.PlayerPrefs.SetInt("audio", 0);
 					UnityEngine.AudioListener.volume = 0f;
 				}
