@@ -46,10 +46,10 @@ public class Day
 
 	public Day Until(Func<bool> done, float seconds = 20f)
 	{
-		for (float t = 0; !done(); t += 0.02f)
+		for (float t = 0; !done(); t += Engine.FrameTime)
 		{
 			Assert.True(t < seconds, "waited too long");
-			Play.Do("wait 0.02");
+			Engine.Frame();
 		}
 		return this;
 	}
