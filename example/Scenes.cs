@@ -374,6 +374,10 @@ public static class Scenes
 		gui.GameStar_02 = Get<SpriteRenderer>(Sprite("GameStar_02"));
 		gui.GameStar_03 = Get<SpriteRenderer>(Sprite("GameStar_03"));
 		gui.Winmessages = Objs("Winmessages", 3, typeof(SpriteRenderer));
+		// The endless run shows no day's stars and no win messages but the high score's.
+		if (endless)
+			foreach (SpriteRenderer r in new[] { gui.GameStar_01, gui.GameStar_02, gui.GameStar_03, Get<SpriteRenderer>(gui.Winmessages[1]), Get<SpriteRenderer>(gui.Winmessages[2]) })
+				r.enabled = false;
 		gui.Thermoanim = Get<Animator>(Obj("Thermo", typeof(Animator)));
 		gui.MoneyBar_01 = Obj("MoneyBar_01");
 		gui.MoneyBar_02 = Obj("MoneyBar_02");
