@@ -31,8 +31,6 @@ namespace UnityEngine
 		public bool enabled;
 		internal bool fresh;
 
-		public float length { get { return clip.length; } }
-
 		public float normalizedTime
 		{
 			get { return time / clip.length; }
@@ -60,17 +58,6 @@ namespace UnityEngine
 				if (!states.ContainsKey(name))
 					AddClip(new AnimationClip(), name);
 				return states[name];
-			}
-		}
-
-		public bool isPlaying
-		{
-			get
-			{
-				foreach (AnimationState s in states.Values)
-					if (s.enabled)
-						return true;
-				return false;
 			}
 		}
 
@@ -208,8 +195,6 @@ namespace UnityEngine
 		private readonly Dictionary<string, int> ints = new Dictionary<string, int>();
 		public RuntimeAnimatorController runtimeAnimatorController;
 		internal string state;
-
-		public string currentState { get { return state; } }
 
 		public float GetFloat(string name)
 		{

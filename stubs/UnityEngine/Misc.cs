@@ -84,7 +84,6 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float pitch = 1f;
-		public bool isPlaying;
 
 		private string Sound { get { return clip != null ? clip.name : gameObject.name; } }
 
@@ -96,7 +95,6 @@ namespace UnityEngine
 
 		public void Play()
 		{
-			isPlaying = true;
 			Engine.Sounds.Add(Sound);
 		}
 
@@ -107,12 +105,10 @@ namespace UnityEngine
 
 		public void Stop()
 		{
-			isPlaying = false;
 		}
 
 		public void Pause()
 		{
-			isPlaying = false;
 		}
 	}
 

@@ -40,8 +40,6 @@ namespace UnityEngine
 			all.Add(this);
 		}
 
-		public GameObject() : this("New Game Object") { }
-
 		public bool activeSelf { get { return active; } }
 
 		public void SetActive(bool value)
