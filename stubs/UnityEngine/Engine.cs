@@ -155,7 +155,7 @@ namespace UnityEngine
 		internal static float fixedTime;
 		internal static bool inFixed;
 
-		public static float deltaTime = Engine.FrameTime;
+		public static float deltaTime { get; internal set; } = Engine.FrameTime;
 		public static float timeScale = 1f;
 		public static float time { get { return inFixed ? fixedTime : frameTime; } }
 
@@ -170,7 +170,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static int loadedLevel;
+		public static int loadedLevel { get; internal set; }
 
 		public static void LoadLevel(int index)
 		{
