@@ -69,14 +69,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component GetComponent(Type type)
-		{
-			foreach (Component c in components)
-				if (type.IsInstanceOfType(c))
-					return c;
-			return null;
-		}
-
 		public Component[] GetComponents(Type type)
 		{
 			return components.FindAll(c => type.IsInstanceOfType(c)).ToArray();
