@@ -154,15 +154,18 @@ namespace UnityEngine
 		public bool useGUILayout = true;
 
 		// Finds a method by name on the object's own class first, then its bases, private or public.
+		// Looked up once a class and name; the frame loop asks every frame.
+		private static readonly Dictionary<(Type, string), MethodInfo> found = new Dictionary<(Type, string), MethodInfo>();
+
 		internal MethodInfo Find(string methodName)
 		{
-			for (Type t = GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-			{
-				MethodInfo m = t.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-				if (m != null)
-					return m;
-			}
-			return null;
+			MethodInfo m;
+			if (found.TryGetValue((GetType(), methodName), out m))
+				return m;
+			for (Type t = GetType(); m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+				m = t.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+			found[(GetType(), methodName)] = m;
+			return m;
 		}
 
 		internal void Call(string methodName)
