@@ -125,6 +125,13 @@ namespace UnityEngine
 					if (a != null && a.enabled && a.runtimeAnimatorController != null)
 						a.runtimeAnimatorController.Tick(a);
 				}
+			if (GUI.ClickQueued)
+			{
+				// As in Unity, a click is an event of its own: a pass takes it, then the kept pass draws.
+				GUI.BeginPass();
+				Each("OnGUI");
+				GUI.EndPass();
+			}
 			GUI.BeginPass();
 			Each("OnGUI");
 			GUI.EndPass();

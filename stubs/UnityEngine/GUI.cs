@@ -50,7 +50,7 @@ namespace UnityEngine
 
 		public static List<Drawn> LastPass { get; private set; } = new List<Drawn>();
 
-		// The host's click, given to the next pass.
+		// The host's click, given to a pass of its own in the next frame.
 		public static void Click(Vector2 point)
 		{
 			click = point;
@@ -62,6 +62,8 @@ namespace UnityEngine
 			LastPass = new List<Drawn>();
 			click = null;
 		}
+
+		internal static bool ClickQueued { get { return click.HasValue; } }
 
 		internal static void BeginPass()
 		{

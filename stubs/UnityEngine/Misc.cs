@@ -90,12 +90,19 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip clip)
 		{
 			if (clip != null)
-				Engine.Sounds.Add(clip.name);
+				Heard(clip.name);
 		}
 
 		public void Play()
 		{
-			Engine.Sounds.Add(Sound);
+			Heard(Sound);
+		}
+
+		// Only a sound that is heard is remembered.
+		private static void Heard(string sound)
+		{
+			if (AudioListener.volume > 0f)
+				Engine.Sounds.Add(sound);
 		}
 
 		public void Play(ulong delay)
