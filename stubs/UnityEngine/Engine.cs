@@ -125,16 +125,10 @@ namespace UnityEngine
 					if (a != null && a.enabled && a.runtimeAnimatorController != null)
 						a.runtimeAnimatorController.Tick(a);
 				}
+			// As in Unity, a click is an event of its own: a pass takes it, then the kept pass draws.
 			if (GUI.ClickQueued)
-			{
-				// As in Unity, a click is an event of its own: a pass takes it, then the kept pass draws.
-				GUI.BeginPass();
-				Each("OnGUI");
-				GUI.EndPass();
-			}
-			GUI.BeginPass();
-			Each("OnGUI");
-			GUI.EndPass();
+				GuiPass();
+			GuiPass();
 			Input.EndFrame();
 			if (pendingLevel >= 0)
 			{
@@ -142,6 +136,14 @@ namespace UnityEngine
 				pendingLevel = -1;
 				LoadScene(n);
 			}
+		}
+
+		// One OnGUI pass of every behaviour; the last one of a frame is kept for the print.
+		static void GuiPass()
+		{
+			GUI.BeginPass();
+			Each("OnGUI");
+			GUI.EndPass();
 		}
 
 		// Runs a coroutine to its next yield; false once it has ended.
