@@ -66,7 +66,7 @@ public class Chapter_GUI : MonoBehaviour
 
     private void Update()
     {
-        if (Input.GetKeyUp(KeyCode.Escape) && !this.Back)
+        if (Input.GetKeyUp(KeyCode.Escape) && !this.Back && !this.GFC.Fading)
         {
             this.MenuBack.animation.Play("SceneFade_Out");
             this.MenuScreen.animation["Chapter_Menu_Intro"].normalizedTime = 1f;
@@ -155,7 +155,7 @@ public class Chapter_GUI : MonoBehaviour
                                 // Needs an object named "_SETTINGS" with a Settings component; the
                                 // chosen level is written there while the fade plays.
                                 Settings settings = (Settings)GameObject.Find("_SETTINGS").GetComponent("Settings");
-                                settings.restaurant = 0;
+                                settings.restaurant = LevelTable.getRestaurant();
                                 settings.week = i;
                                 settings.day = j;
                                 this.GFC.Tutorial = false;

@@ -561,7 +561,7 @@ public class GameControl : MonoBehaviour {
 				((SpriteRenderer)DMessage.GetComponent("SpriteRenderer")).sprite = Message[5];
 			}
 		}
-		else if(mistakes != 0 && bakMistakes == 0 && customerControl.CustomerStage == 0){
+		else if(mistakes != 0 && bakMistakes == 0){
 			Combo = 0; //If you make a mistake, combo goes back to 0
 			
 			//Show messages for decreasing mistakes
@@ -623,7 +623,7 @@ public class GameControl : MonoBehaviour {
 		Debug.Log("bakMistakes: "+bakMistakes+" mistakes: "+mistakes+" Is late: "+customerControl.isLate());
 		
 		//Calculating money new money: If you get payment, also keep in mind the Combo you have
-		moneynew = money+customerControl.getPayment(mistakes, bakMistakes)+(Combo > 2 ? Combo : 0);
+		moneynew = moneynew+customerControl.getPayment(mistakes, bakMistakes)+(Combo > 2 ? Combo : 0);
 		
 		//Plus numbers animation
 		if(customerControl.getPayment(mistakes, bakMistakes) < 10 && customerControl.getPayment(mistakes, bakMistakes) > 0) {

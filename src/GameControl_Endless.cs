@@ -588,7 +588,7 @@ public class GameControl_Endless : GameControl {
                 ((SpriteRenderer)DMessage.GetComponent("SpriteRenderer")).sprite = Message[5];
             }
         }
-        else if ((mistakes != 0) && (bakMistakes == 0) && (customerControl.CustomerStage == 0))
+        else if ((mistakes != 0) && (bakMistakes == 0))
         {
             Combo = 0;
             //pizza deliver - wrong message and audio
@@ -663,12 +663,12 @@ public class GameControl_Endless : GameControl {
         if (Combo >= 2)//added a combo bonus
         {
             // The combo adds its value as a bonus from 2 up, e.g. payment 12 with combo 5 gives
-            // moneynew = money + 17.
-            moneynew = money + customerControl.getPayment(mistakes, bakMistakes) + Combo;
+            // moneynew = moneynew + 17.
+            moneynew = moneynew + customerControl.getPayment(mistakes, bakMistakes) + Combo;
         }
         else
         {
-            moneynew = money + customerControl.getPayment(mistakes, bakMistakes);
+            moneynew = moneynew + customerControl.getPayment(mistakes, bakMistakes);
         }
 
         // Payment is drawn as two sprite digits; e.g. 14 shows "1" and "4". Amounts of 30 or more

@@ -507,6 +507,7 @@ public class MainMenuGUI : MonoBehaviour {
 					{
 						buttonclickaudio();
 						Next = true;
+						toLoadEndless = true;
 						Options = false;
 						infoanim.SetFloat ("InfoCount", 0);
 						GFC.Fading = true;

@@ -136,7 +136,7 @@ public class TutControl : MonoBehaviour {
 		{
 			Skip = true;
 			
-			StopCoroutine("TypeText");	
+			StopAllCoroutines();	
 		}
 	}
 	
@@ -408,6 +408,7 @@ public class TutControl : MonoBehaviour {
 				// A press while typing shows the whole message at once. The next press then
 				// advances.
 				Skip = true;
+				StopAllCoroutines();
 				currentWord = string.Empty;	
 				currentWord = message;
 			}

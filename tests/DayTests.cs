@@ -39,6 +39,11 @@ public class DayTests
 		d.Arrive().Do("wait 0.5");
 		Assert.Contains("label \"12\"", d.Screen());
 		Assert.Equal(1, d.Gui.Pizzas_Total);
+		// Pay adds to what is still counting up.
+		d.Toppings().Bake().Do("press M");
+		int pay = d.Payment();
+		d.Deliver();
+		Assert.Equal(12 + 100 + pay, d.Game.moneynew);
 	}
 
 	[Fact]
@@ -80,6 +85,11 @@ public class DayTests
 		Assert.Equal(money + pay, d.Game.moneynew);
 		Assert.True(pay < 12);
 		Assert.Equal(0, d.Game.Combo);
+
+		d.Arrive().Until(() => d.Customer.CustomerStage > 0);
+		want = System.Array.IndexOf(d.Customer.wantIngredient, true);
+		d.Toppings(want == 0 ? 4 : 0).Bake().Deliver();
+		Assert.Equal("Message[3]", Shown("DMessage").name);
 	}
 
 	[Fact]

@@ -101,6 +101,22 @@ public class EndlessTests
 	}
 
 	[Fact]
+	public void Pay_adds_to_the_count_and_a_late_pizza_with_a_wrong_topping_breaks_the_combo()
+	{
+		Day d = Day.Menu(5, 1, 1).Begin();
+		d.Toppings().Bake().Do("press M");
+		int pay = d.Payment();
+		d.Deliver();
+		Assert.Equal(100 + pay, d.Game.moneynew);
+		Assert.Equal(1, d.Game.Combo);
+		d.Arrive().Until(() => d.Customer.CustomerStage > 0);
+		int want = System.Array.IndexOf(d.Customer.wantIngredient, true);
+		d.Toppings(want == 0 ? 4 : 0).Bake().Deliver();
+		Assert.Equal(0, d.Game.Combo);
+		Assert.Equal(1, ((GameControl_Endless)d.Game).endlessmistakes);
+	}
+
+	[Fact]
 	public void Endless_pause_and_its_audio_button()
 	{
 		Day d = Day.Menu(5, 1, 1).Do("click buttonaudioon", "wait 0.1");

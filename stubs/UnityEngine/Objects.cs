@@ -143,7 +143,6 @@ namespace UnityEngine
 	{
 		internal IEnumerator routine;
 		internal MonoBehaviour owner;
-		internal string method;
 		internal float resumeAt;
 		internal int lastFrame;
 	}
@@ -185,17 +184,15 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			string type = routine.GetType().Name;
-			int open = type.IndexOf('<'), close = type.IndexOf('>');
-			Coroutine c = new Coroutine { routine = routine, owner = this, method = open >= 0 && close > open ? type.Substring(open + 1, close - open - 1) : type };
+			Coroutine c = new Coroutine { routine = routine, owner = this };
 			if (Engine.Step(c))
 				Engine.coroutines.Add(c);
 			return c;
 		}
 
-		public void StopCoroutine(string methodName)
+		public void StopAllCoroutines()
 		{
-			Engine.coroutines.RemoveAll(c => c.owner == this && c.method == methodName);
+			Engine.coroutines.RemoveAll(c => c.owner == this);
 		}
 	}
 
