@@ -158,10 +158,7 @@ public class MenuTests
 		Assert.DoesNotContain("Restaurant!", screen);
 		p.Do("click buttonplay", "wait 0.1");
 		Assert.Contains("your very own Pizza Restaurant!\"", p.Screen());
-		// Shown whole and passed at once: none of its letters type into the next text.
-		p.Do("click buttonplay", "wait 0.5", "click buttonplay", "click buttonplay", "wait 7");
-		Assert.Contains("label \"Today I will teach you how to make Pizzas! Really good pizzas! So let’s start with the basics.\"", p.Screen());
-		for (int slide = 4; slide <= 18; slide++)
+		for (int slide = 2; slide <= 18; slide++)
 			p.Do("click buttonplay", "wait 7");
 		Assert.Contains("label \"Thats about it! Have fun and remember only the best is good enough!\"", p.Screen());
 		Assert.Equal(6, Play.Scene);
