@@ -68,6 +68,12 @@ public class Day
 		return this;
 	}
 
+	// The order's one topping plus another it did not ask for.
+	public Day WrongToppings()
+	{
+		return Toppings(Customer.wantIngredient[0] ? 4 : 0);
+	}
+
 	// In the oven, out at that bake state, back on the table.
 	public Day Bake(int state = 3, string into = "press A", string outOf = "press D")
 	{

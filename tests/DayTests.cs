@@ -50,9 +50,7 @@ public class DayTests
 	public void Wrong_toppings_raw_and_burned_bakes_and_lateness_lower_the_pay()
 	{
 		Day d = Day.Start(1, 1);
-		int want = System.Array.IndexOf(d.Customer.wantIngredient, true);
-		int other = want == 0 ? 4 : 0;
-		d.Toppings(other).Bake();
+		d.WrongToppings().Bake();
 		int pay = d.Payment();
 		d.Deliver();
 		Assert.Equal(pay - 2, d.Game.moneynew);
@@ -87,8 +85,7 @@ public class DayTests
 		Assert.Equal(0, d.Game.Combo);
 
 		d.Arrive().Until(() => d.Customer.CustomerStage > 0);
-		want = System.Array.IndexOf(d.Customer.wantIngredient, true);
-		d.Toppings(want == 0 ? 4 : 0).Bake().Deliver();
+		d.WrongToppings().Bake().Deliver();
 		Assert.Equal("Message[3]", Shown("DMessage").name);
 	}
 

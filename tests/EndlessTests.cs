@@ -110,8 +110,7 @@ public class EndlessTests
 		Assert.Equal(100 + pay, d.Game.moneynew);
 		Assert.Equal(1, d.Game.Combo);
 		d.Arrive().Until(() => d.Customer.CustomerStage > 0);
-		int want = System.Array.IndexOf(d.Customer.wantIngredient, true);
-		d.Toppings(want == 0 ? 4 : 0).Bake().Deliver();
+		d.WrongToppings().Bake().Deliver();
 		Assert.Equal(0, d.Game.Combo);
 		Assert.Equal(1, ((GameControl_Endless)d.Game).endlessmistakes);
 	}
