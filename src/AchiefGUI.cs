@@ -26,10 +26,6 @@ public class AchiefGUI : MonoBehaviour
     public Sprite Empty;
     public AudioClip AUD_ButtonClick;
 
-    public AchiefGUI()
-    {
-    }
-
     private void Start()
     {
         base.useGUILayout = false;
@@ -38,46 +34,44 @@ public class AchiefGUI : MonoBehaviour
         base.useGUILayout = false;
         // All layout is in screen percentages: pW and pH are 1% of width and height. On 1920x1080,
         // pW is 19.2 and pH is 10.8. Sizes use pH so boxes stay square.
-        this.pW = (float)Screen.width / 100f;
-        this.pH = (float)Screen.height / 100f;
+        this.pW = Screen.width / 100f;
+        this.pH = Screen.height / 100f;
         // Resting back button: a square 15% of screen height, 1% of width from the left, with its
         // bottom edge 1% of height above the screen bottom.
-        this.BackButtonRect = new Rect(this.pW * 1f, (float)Screen.height - this.pH * 16f, this.pH * 15f, this.pH * 15f);
+        this.BackButtonRect = new Rect(this.pW * 1f, Screen.height - this.pH * 16f, this.pH * 15f, this.pH * 15f);
         // Starts off-screen at -10% of width; Update slides it in to BackButtonRect.
-        this.curBackButtonRect = new Rect(-this.pW * 10f, (float)Screen.height - this.pH * 16f, this.pH * 15f, this.pH * 15f);
+        this.curBackButtonRect = new Rect(-this.pW * 10f, Screen.height - this.pH * 16f, this.pH * 15f, this.pH * 15f);
         this.PizzaScreen = GameObject.FindGameObjectWithTag("Pizza_Screen");
         this.gamefadeanim = GameObject.Find("GameFade");
         // Throws here if no object named "GameFade" exists; GFC is overwritten from it even if set
         // in the inspector.
         this.GFC = (GameFade_Control)this.gamefadeanim.GetComponent("GameFade_Control");
-        float single = this.pH * 25f;
-        float single1 = this.pH * 14.5f;
+        float halfColumnSpacing = this.pH * 25f;
+        float rowSpacing = this.pH * 14.5f;
         this.TitelRect = new Rect[5][];
-        for (int i = 0; i < (int)this.TitelRect.Length; i++)
+        for (int i = 0; i < this.TitelRect.Length; i++)
         {
             this.TitelRect[i] = new Rect[3];
-            for (int j = 0; j < (int)this.TitelRect[i].Length; j++)
+            for (int j = 0; j < this.TitelRect[i].Length; j++)
             {
-                // num is -5, -3 and -1 for columns 0 to 2, so columns sit 50% of screen height
-                // apart. On 1920x1080 the base x is (1920 + 1404) / 2 = 1662, giving columns at
-                // 312, 852 and 1392.
-                int num = 2 * j - 5;
+                // columnOffset is -5, -3 and -1 for columns 0 to 2, so columns sit 50% of screen
+                // height apart. On 1920x1080 the base x is (1920 + 1404) / 2 = 1662, giving columns
+                // at 312, 852 and 1392.
+                int columnOffset = 2 * j - 5;
                 // i is the row, 14.5% of height apart starting at 1%; j is the column.
-                this.TitelRect[i][j] = new Rect(((float)Screen.width - this.pH * -130f) / 2f + (float)num * single, this.pH * 1f + single1 * (float)i, this.pH * 12f, this.pH * 12f);
+                this.TitelRect[i][j] = new Rect((Screen.width - this.pH * -130f) / 2f + columnOffset * halfColumnSpacing, this.pH * 1f + rowSpacing * i, this.pH * 12f, this.pH * 12f);
             }
         }
-        float single2 = this.pH * 25f;
-        float single3 = this.pH * 14.5f;
         this.ExtraRect = new Rect[5][];
-        for (int k = 0; k < (int)this.ExtraRect.Length; k++)
+        for (int k = 0; k < this.ExtraRect.Length; k++)
         {
             this.ExtraRect[k] = new Rect[3];
-            for (int l = 0; l < (int)this.ExtraRect[k].Length; l++)
+            for (int l = 0; l < this.ExtraRect[k].Length; l++)
             {
-                int num1 = 2 * l - 5;
+                int columnOffset = 2 * l - 5;
                 // Same grid as the titles, 4.5% of height lower, so each description sits under
                 // its title.
-                this.ExtraRect[k][l] = new Rect(((float)Screen.width - this.pH * -130f) / 2f + (float)num1 * single2, this.pH * 5.5f + single3 * (float)k, this.pH * 12f, this.pH * 12f);
+                this.ExtraRect[k][l] = new Rect((Screen.width - this.pH * -130f) / 2f + columnOffset * halfColumnSpacing, this.pH * 5.5f + rowSpacing * k, this.pH * 12f, this.pH * 12f);
             }
         }
         // Index n in Titel, Extra and Boxes is goal n. It is stored under PlayerPrefs key "Ach_n"

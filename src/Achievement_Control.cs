@@ -13,10 +13,6 @@ public class Achievement_Control : MonoBehaviour
     public GameObject Chiefbox;
     public AudioClip AUD_Achievement;
 
-    public Achievement_Control()
-    {
-    }
-
     /// <summary>
     /// These checks use exact equality, so this must run after every single pizza or combo change.
     /// A count that jumps past 100, 500, 1000 or 29 never awards. The pizza count is this session's
@@ -67,16 +63,16 @@ public class Achievement_Control : MonoBehaviour
     {
         // Key of the level just played, e.g. "[0][2][5]". LevelTable week and day are 0-based,
         // hence the +1 in the checks below.
-        string str = string.Concat(new object[] { "[", LevelTable.getRestaurant(), "][", LevelTable.getWeek(), "][", LevelTable.getDay(), "]" });
-        Debug.Log(string.Concat(new object[] { "Week: ", LevelTable.getWeek() + 1, "Day: ", LevelTable.getDay() + 1, "Stars: ", PlayerPrefs.GetInt(string.Concat("Stars", str)), "Save: ", PlayerPrefs.GetInt("Ach_01") }));
-        int num = 0;
+        string levelKey = "[" + LevelTable.getRestaurant() + "][" + LevelTable.getWeek() + "][" + LevelTable.getDay() + "]";
+        Debug.Log("Week: " + (LevelTable.getWeek() + 1) + "Day: " + (LevelTable.getDay() + 1) + "Stars: " + PlayerPrefs.GetInt("Stars" + levelKey) + "Save: " + PlayerPrefs.GetInt("Ach_01"));
+        int totalStars = 0;
         // Sums stars over 3 weeks by 6 days of restaurant 0 only, whatever restaurant was just
         // played.
         for (int i = 0; i < 3; i++)
         {
             for (int j = 0; j < 6; j++)
             {
-                num = num + PlayerPrefs.GetInt(string.Concat(new object[] { "Stars[0][", i, "][", j, "]" }));
+                totalStars = totalStars + PlayerPrefs.GetInt("Stars[0][" + i + "][" + j + "]");
             }
         }
         // EndGames and Perfects are matched exactly, so they award only on a call made while the
@@ -98,7 +94,7 @@ public class Achievement_Control : MonoBehaviour
             this.Gmgui.ChiefText = "Pizza Perfect";
         }
         // 54 is 18 days times 3 stars each.
-        if (num == 54 && PlayerPrefs.GetInt("Ach_9") == 0)
+        if (totalStars == 54 && PlayerPrefs.GetInt("Ach_9") == 0)
         {
             ((SpriteRenderer)this.Chiefbox.GetComponent("SpriteRenderer")).sprite = this.Achieve[9];
             this.gameObject.animation.Play("Achief_In");
@@ -108,7 +104,7 @@ public class Achievement_Control : MonoBehaviour
         }
         // Day goals need stars above 0 on that exact day, and are checked only when that day is
         // the one just played.
-        if (LevelTable.getWeek() + 1 == 1 && LevelTable.getDay() + 1 == 1 && PlayerPrefs.GetInt(string.Concat("Stars", str)) > 0 && PlayerPrefs.GetInt("Ach_0") == 0)
+        if (LevelTable.getWeek() + 1 == 1 && LevelTable.getDay() + 1 == 1 && PlayerPrefs.GetInt("Stars" + levelKey) > 0 && PlayerPrefs.GetInt("Ach_0") == 0)
         {
             ((SpriteRenderer)this.Chiefbox.GetComponent("SpriteRenderer")).sprite = this.Achieve[0];
             this.gameObject.animation.Play("Achief_In");
@@ -116,7 +112,7 @@ public class Achievement_Control : MonoBehaviour
             this.audio.PlayOneShot(this.AUD_Achievement);
             this.Gmgui.ChiefText = "First Day at Work";
         }
-        if (LevelTable.getWeek() + 1 == 1 && LevelTable.getDay() + 1 == 2 && PlayerPrefs.GetInt(string.Concat("Stars", str)) > 0 && PlayerPrefs.GetInt("Ach_1") == 0)
+        if (LevelTable.getWeek() + 1 == 1 && LevelTable.getDay() + 1 == 2 && PlayerPrefs.GetInt("Stars" + levelKey) > 0 && PlayerPrefs.GetInt("Ach_1") == 0)
         {
             ((SpriteRenderer)this.Chiefbox.GetComponent("SpriteRenderer")).sprite = this.Achieve[1];
             this.gameObject.animation.Play("Achief_In");
@@ -124,7 +120,7 @@ public class Achievement_Control : MonoBehaviour
             this.audio.PlayOneShot(this.AUD_Achievement);
             this.Gmgui.ChiefText = "We want More";
         }
-        if (LevelTable.getWeek() + 1 == 3 && LevelTable.getDay() + 1 == 3 && PlayerPrefs.GetInt(string.Concat("Stars", str)) > 0 && PlayerPrefs.GetInt("Ach_2") == 0)
+        if (LevelTable.getWeek() + 1 == 3 && LevelTable.getDay() + 1 == 3 && PlayerPrefs.GetInt("Stars" + levelKey) > 0 && PlayerPrefs.GetInt("Ach_2") == 0)
         {
             ((SpriteRenderer)this.Chiefbox.GetComponent("SpriteRenderer")).sprite = this.Achieve[2];
             this.gameObject.animation.Play("Achief_In");
@@ -132,7 +128,7 @@ public class Achievement_Control : MonoBehaviour
             this.audio.PlayOneShot(this.AUD_Achievement);
             this.Gmgui.ChiefText = "Olive the Best";
         }
-        if (LevelTable.getWeek() + 1 == 1 && LevelTable.getDay() + 1 == 3 && PlayerPrefs.GetInt(string.Concat("Stars", str)) > 0 && PlayerPrefs.GetInt("Ach_3") == 0)
+        if (LevelTable.getWeek() + 1 == 1 && LevelTable.getDay() + 1 == 3 && PlayerPrefs.GetInt("Stars" + levelKey) > 0 && PlayerPrefs.GetInt("Ach_3") == 0)
         {
             ((SpriteRenderer)this.Chiefbox.GetComponent("SpriteRenderer")).sprite = this.Achieve[3];
             this.gameObject.animation.Play("Achief_In");
@@ -140,7 +136,7 @@ public class Achievement_Control : MonoBehaviour
             this.audio.PlayOneShot(this.AUD_Achievement);
             this.Gmgui.ChiefText = "Endless Fun";
         }
-        if (LevelTable.getWeek() + 1 == 3 && LevelTable.getDay() + 1 == 6 && PlayerPrefs.GetInt(string.Concat("Stars", str)) > 0 && PlayerPrefs.GetInt("Ach_4") == 0)
+        if (LevelTable.getWeek() + 1 == 3 && LevelTable.getDay() + 1 == 6 && PlayerPrefs.GetInt("Stars" + levelKey) > 0 && PlayerPrefs.GetInt("Ach_4") == 0)
         {
             ((SpriteRenderer)this.Chiefbox.GetComponent("SpriteRenderer")).sprite = this.Achieve[4];
             this.gameObject.animation.Play("Achief_In");
@@ -194,23 +190,19 @@ public class Achievement_Control : MonoBehaviour
             if (this.Gmgui.ChiefTime)
             {
                 this.Gmgui.ChiefTime = false;
-                return;
             }
             else
             {
                 this.Gmgui.ChiefTime = true;
-                return;
             }
         }
         else if (this.MMGUI.ChiefTime)
         {
             this.MMGUI.ChiefTime = false;
-            return;
         }
         else
         {
             this.MMGUI.ChiefTime = true;
-            return;
         }
     }
 }

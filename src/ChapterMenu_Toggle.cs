@@ -4,10 +4,6 @@ public class ChapterMenu_Toggle : MonoBehaviour
 {
     public Chapter_GUI chgui;
 
-    public ChapterMenu_Toggle()
-    {
-    }
-
     /// <summary>
     /// Clearing Intro lets Chapter_GUI draw the tutorial and day buttons.
     /// </summary>

@@ -25,10 +25,6 @@ public class Chapter_GUI : MonoBehaviour
     /// </summary>
     public bool Intro = true;
 
-    public Chapter_GUI()
-    {
-    }
-
     private void Start()
     {
         this.shelftSlideSpeed = 10f;
@@ -36,25 +32,25 @@ public class Chapter_GUI : MonoBehaviour
         base.useGUILayout = false;
         this.gamefadeanim = GameObject.Find("GameFade");
         this.GFC = (GameFade_Control)this.gamefadeanim.GetComponent("GameFade_Control");
-        float single = (float)Screen.width / 100f;
-        float single1 = (float)Screen.height / 100f;
-        float single2 = single1 * 10.5f;
-        float single3 = single1 * 21f;
-        this.BackButtonRect = new Rect(single * 1f, (float)Screen.height - single1 * 16f, single1 * 15f, single1 * 15f);
-        this.TutButtonRect = new Rect((float)(Screen.width / 2) - single * 33f, single1 * 9f, single1 * 26f, single1 * 8f);
-        this.curBackButtonRect = new Rect(-single * 10f, (float)Screen.height - single1 * 16f, single1 * 15f, single1 * 15f);
+        float pW = Screen.width / 100f;
+        float pH = Screen.height / 100f;
+        float halfDaySpacing = pH * 10.5f;
+        float weekSpacing = pH * 21f;
+        this.BackButtonRect = new Rect(pW * 1f, Screen.height - pH * 16f, pH * 15f, pH * 15f);
+        this.TutButtonRect = new Rect(Screen.width / 2 - pW * 33f, pH * 9f, pH * 26f, pH * 8f);
+        this.curBackButtonRect = new Rect(-pW * 10f, Screen.height - pH * 16f, pH * 15f, pH * 15f);
         this.DayRect = new Rect[3][];
-        for (int i = 0; i < (int)this.DayRect.Length; i++)
+        for (int i = 0; i < this.DayRect.Length; i++)
         {
             this.DayRect[i] = new Rect[6];
-            for (int j = 0; j < (int)this.DayRect[i].Length; j++)
+            for (int j = 0; j < this.DayRect[i].Length; j++)
             {
-                // num runs from -5 to 5 in odd steps, centring the six days around (width - 12% of
-                // height) / 2. At 1920x1080 that centre is 895.2, so day 1 sits at 328.2 and day 6
-                // at 1462.2.
-                int num = 2 * j - 5;
+                // dayOffset runs from -5 to 5 in odd steps, centring the six days around (width -
+                // 12% of height) / 2. At 1920x1080 that centre is 895.2, so day 1 sits at 328.2 and
+                // day 6 at 1462.2.
+                int dayOffset = 2 * j - 5;
                 // Rows i are weeks, 21% of height apart starting at 26.5%.
-                this.DayRect[i][j] = new Rect(((float)Screen.width - single1 * 12f) / 2f + (float)num * single2, single1 * 26.5f + single3 * (float)i, single1 * 12f, single1 * 12f);
+                this.DayRect[i][j] = new Rect((Screen.width - pH * 12f) / 2f + dayOffset * halfDaySpacing, pH * 26.5f + weekSpacing * i, pH * 12f, pH * 12f);
             }
         }
     }
@@ -128,26 +124,26 @@ public class Chapter_GUI : MonoBehaviour
                     this.GFC.Tutorial = true;
                     this.gamefadeanim.animation.Play("Fadegame_Intro");
                 }
-                // num carries the previous day's stars, so day 1 of week 1 is always open. Once
+                // stars carries the previous day's stars, so day 1 of week 1 is always open. Once
                 // any day has 0 stars, every later day, across weeks too, is drawn locked and does
                 // nothing.
-                int num = 1;
-                for (int i = 0; i < (int)this.DayRect.Length; i++)
+                int stars = 1;
+                for (int i = 0; i < this.DayRect.Length; i++)
                 {
-                    for (int j = 0; j < (int)this.DayRect[i].Length; j++)
+                    for (int j = 0; j < this.DayRect[i].Length; j++)
                     {
-                        if (num <= 0)
+                        if (stars <= 0)
                         {
-                            num = 0;
-                            GUI.Button(this.DayRect[i][j], string.Concat("Day ", j + 1), "buttonlevel_lock");
+                            stars = 0;
+                            GUI.Button(this.DayRect[i][j], "Day " + (j + 1), "buttonlevel_lock");
                         }
                         else
                         {
-                            string str = string.Concat(new object[] { "[", LevelTable.getRestaurant(), "][", i, "][", j, "]" });
-                            num = PlayerPrefs.GetInt(string.Concat("Stars", str));
+                            string levelKey = "[" + LevelTable.getRestaurant() + "][" + i + "][" + j + "]";
+                            stars = PlayerPrefs.GetInt("Stars" + levelKey);
                             // The style name is "buttonlevel_" plus the stored star count, so the
                             // skin needs a style for each count that can be stored.
-                            if (GUI.Button(this.DayRect[i][j], string.Concat("Day ", j + 1), string.Concat("buttonlevel_", num)))
+                            if (GUI.Button(this.DayRect[i][j], "Day " + (j + 1), "buttonlevel_" + stars))
                             {
                                 this.buttonclickaudio();
                                 this.GFC.Fading = true;

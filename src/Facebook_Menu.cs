@@ -3,10 +3,6 @@ using UnityEngine;
 
 public class Facebook_Menu : MonoBehaviour
 {
-    public Facebook_Menu()
-    {
-    }
-
     private void Start()
     {
         // Stays disabled until FB.Init calls SetInit.
@@ -38,12 +34,10 @@ public class Facebook_Menu : MonoBehaviour
         if (!isGameShown)
         {
             Time.timeScale = 0f;
-            return;
         }
         else
         {
             Time.timeScale = 1f;
-            return;
         }
     }
 }

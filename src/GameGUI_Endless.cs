@@ -8,23 +8,19 @@ public class GameGUI_Endless : GameGUI {
 	private UnityEngine.Rect endless_Rect;
 	private bool checkhighscore;
 
-	public GameGUI_Endless()
-	{
-	}
-
 	private void Start()
 	{
 		this.Newhighscore = false;
 		// Fetched up front so an interstitial may be ready by the time a menu button asks
 		// isAvailable; if none has loaded, the buttons just log and carry on.
 		HZInterstitialAd.fetch("post-level");
-		((UnityEngine.Renderer) ((UnityEngine.SpriteRenderer) this.Winmessages[0].GetComponent("SpriteRenderer"))).enabled = false;
+		((UnityEngine.SpriteRenderer) this.Winmessages[0].GetComponent("SpriteRenderer")).enabled = false;
 		// Pins the shared settings to restaurant 2, week 0, day 0 so the shared game code sees the
 		// same state at the start of every endless run.
-		Settings x = (Settings) UnityEngine.GameObject.Find("_SETTINGS").GetComponent("Settings");
-		x.restaurant = 2;
-		x.week = 0;
-		x.day = 0;
+		Settings settings = (Settings) UnityEngine.GameObject.Find("_SETTINGS").GetComponent("Settings");
+		settings.restaurant = 2;
+		settings.week = 0;
+		settings.day = 0;
 		// Must run before getLevelIngrAmount below, so the shelf starts with the endless starting
 		// count rather than a count left over from an earlier run.
 		LevelTable.resetEndless();
@@ -36,48 +32,48 @@ public class GameGUI_Endless : GameGUI {
 		this.Menu_On = true;
 		// One percent of screen width and height; every rect below is laid out in these units, so
 		// the layout scales with resolution.
-		this.pW = (float) UnityEngine.Screen.width / 100f;
-		this.pH = (float) UnityEngine.Screen.height / 100f;
+		this.pW = UnityEngine.Screen.width / 100f;
+		this.pH = UnityEngine.Screen.height / 100f;
 		// Button size in percent; button i sits at 7 + (i+1)*13 percent of height, so on a
 		// 1000px-tall screen button 0 is at y=200 and button 5 at y=850.
-		float y = 13f;
+		float buttonSize = 13f;
 		// Final resting positions: flush with the right screen edge.
 		this.ingredientButtonRect = new UnityEngine.Rect[6];
-		this.ingredientButtonRect[0] = new UnityEngine.Rect((float) UnityEngine.Screen.width - this.pW * y, this.pH * (7f + 1f * y), this.pW * y, this.pH * y);
-		this.ingredientButtonRect[1] = new UnityEngine.Rect((float) UnityEngine.Screen.width - this.pW * y, this.pH * (7f + 2f * y), this.pW * y, this.pH * y);
-		this.ingredientButtonRect[2] = new UnityEngine.Rect((float) UnityEngine.Screen.width - this.pW * y, this.pH * (7f + 3f * y), this.pW * y, this.pH * y);
-		this.ingredientButtonRect[3] = new UnityEngine.Rect((float) UnityEngine.Screen.width - this.pW * y, this.pH * (7f + 4f * y), this.pW * y, this.pH * y);
-		this.ingredientButtonRect[4] = new UnityEngine.Rect((float) UnityEngine.Screen.width - this.pW * y, this.pH * (7f + 5f * y), this.pW * y, this.pH * y);
-		this.ingredientButtonRect[5] = new UnityEngine.Rect((float) UnityEngine.Screen.width - this.pW * y, this.pH * (7f + 6f * y), this.pW * y, this.pH * y);
-		this.pauseButtonRect = new UnityEngine.Rect((float) UnityEngine.Screen.width - this.pH * 15f, this.pH * 1f, this.pH * 14f, this.pH * 14f);
+		this.ingredientButtonRect[0] = new UnityEngine.Rect(UnityEngine.Screen.width - this.pW * buttonSize, this.pH * (7f + 1f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.ingredientButtonRect[1] = new UnityEngine.Rect(UnityEngine.Screen.width - this.pW * buttonSize, this.pH * (7f + 2f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.ingredientButtonRect[2] = new UnityEngine.Rect(UnityEngine.Screen.width - this.pW * buttonSize, this.pH * (7f + 3f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.ingredientButtonRect[3] = new UnityEngine.Rect(UnityEngine.Screen.width - this.pW * buttonSize, this.pH * (7f + 4f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.ingredientButtonRect[4] = new UnityEngine.Rect(UnityEngine.Screen.width - this.pW * buttonSize, this.pH * (7f + 5f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.ingredientButtonRect[5] = new UnityEngine.Rect(UnityEngine.Screen.width - this.pW * buttonSize, this.pH * (7f + 6f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.pauseButtonRect = new UnityEngine.Rect(UnityEngine.Screen.width - this.pH * 15f, this.pH * 1f, this.pH * 14f, this.pH * 14f);
 		// Start positions one button width off the right edge; FixedUpdate slides these left
 		// toward ingredientButtonRect.
 		this.curIngredientButtonRect = new UnityEngine.Rect[6];
-		this.curIngredientButtonRect[0] = new UnityEngine.Rect((float) UnityEngine.Screen.width + this.pW * y, this.pH * (7f + 1f * y), this.pW * y, this.pH * y);
-		this.curIngredientButtonRect[1] = new UnityEngine.Rect((float) UnityEngine.Screen.width + this.pW * y, this.pH * (7f + 2f * y), this.pW * y, this.pH * y);
-		this.curIngredientButtonRect[2] = new UnityEngine.Rect((float) UnityEngine.Screen.width + this.pW * y, this.pH * (7f + 3f * y), this.pW * y, this.pH * y);
-		this.curIngredientButtonRect[3] = new UnityEngine.Rect((float) UnityEngine.Screen.width + this.pW * y, this.pH * (7f + 4f * y), this.pW * y, this.pH * y);
-		this.curIngredientButtonRect[4] = new UnityEngine.Rect((float) UnityEngine.Screen.width + this.pW * y, this.pH * (7f + 5f * y), this.pW * y, this.pH * y);
-		this.curIngredientButtonRect[5] = new UnityEngine.Rect((float) UnityEngine.Screen.width + this.pW * y, this.pH * (7f + 6f * y), this.pW * y, this.pH * y);
+		this.curIngredientButtonRect[0] = new UnityEngine.Rect(UnityEngine.Screen.width + this.pW * buttonSize, this.pH * (7f + 1f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.curIngredientButtonRect[1] = new UnityEngine.Rect(UnityEngine.Screen.width + this.pW * buttonSize, this.pH * (7f + 2f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.curIngredientButtonRect[2] = new UnityEngine.Rect(UnityEngine.Screen.width + this.pW * buttonSize, this.pH * (7f + 3f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.curIngredientButtonRect[3] = new UnityEngine.Rect(UnityEngine.Screen.width + this.pW * buttonSize, this.pH * (7f + 4f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.curIngredientButtonRect[4] = new UnityEngine.Rect(UnityEngine.Screen.width + this.pW * buttonSize, this.pH * (7f + 5f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.curIngredientButtonRect[5] = new UnityEngine.Rect(UnityEngine.Screen.width + this.pW * buttonSize, this.pH * (7f + 6f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
 		// The pause button is sized in pH on both axes so it stays square on any aspect ratio.
-		this.curPauseButtonRect = new UnityEngine.Rect((float) UnityEngine.Screen.width + this.pH * 15f, this.pH * 1f, this.pH * 14f, this.pH * 14f);
+		this.curPauseButtonRect = new UnityEngine.Rect(UnityEngine.Screen.width + this.pH * 15f, this.pH * 1f, this.pH * 14f, this.pH * 14f);
 		// Both rect arrays hold 6 entries, so amountIngedients must stay at 6 or less or the loops
 		// in FixedUpdate and OnGUI index past the end.
 		this.amountIngedients = LevelTable.getLevelIngrAmount();
-		this.BackButtonRect = new UnityEngine.Rect(this.pW * 1f, (float) UnityEngine.Screen.height - this.pH * 16f, this.pH * 15f, this.pH * 15f);
-		this.menuMenuButtonRect = new UnityEngine.Rect((float) (UnityEngine.Screen.width / 2) - this.pH * 44f, this.pH * 70f, this.pH * 14f, this.pH * 14f);
-		this.menuStartButtonRect = new UnityEngine.Rect((float) (UnityEngine.Screen.width / 2) + this.pH * 30f, this.pH * 70f, this.pH * 14f, this.pH * 14f);
-		this.menu_levelRect = new UnityEngine.Rect((float) (UnityEngine.Screen.width / 2), this.pH * 49f, 0f, 0f);
+		this.BackButtonRect = new UnityEngine.Rect(this.pW * 1f, UnityEngine.Screen.height - this.pH * 16f, this.pH * 15f, this.pH * 15f);
+		this.menuMenuButtonRect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.pH * 44f, this.pH * 70f, this.pH * 14f, this.pH * 14f);
+		this.menuStartButtonRect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 + this.pH * 30f, this.pH * 70f, this.pH * 14f, this.pH * 14f);
+		this.menu_levelRect = new UnityEngine.Rect(UnityEngine.Screen.width / 2, this.pH * 49f, 0f, 0f);
 		this.menu_audioRect = new UnityEngine.Rect(this.pW * 1f, this.pH * 1f, this.pH * 10f, this.pH * 10f);
-		this.End_ScoreRect = new UnityEngine.Rect((float) (UnityEngine.Screen.width / 2) - this.pH * 19f, this.pH * 92f, 0f, 0f);
-		this.End_HighScoreRect = new UnityEngine.Rect((float) (UnityEngine.Screen.width / 2) + this.pH * 48f, this.pH * 47f, 0f, 0f);
-		this.End_HighScoreAmountRect = new UnityEngine.Rect((float) (UnityEngine.Screen.width / 2) + this.pH * 55f, this.pH * 56f, 0f, 0f);
-		this.HUD_levelamountRect = new UnityEngine.Rect((float) (UnityEngine.Screen.width / 2) - this.pH * 50f, this.pH * 9.8f, 0f, 0f);
-		this.HUD_moneyamountRect = new UnityEngine.Rect((float) (UnityEngine.Screen.width / 2) - this.pH * 42f, this.pH * 17.5f, 0f, 0f);
-		this.menu_goalRect = new UnityEngine.Rect((float) (UnityEngine.Screen.width / 2) - this.pH * 7f, this.pH * 54f, 0f, 0f);
-		this.endless_Rect = new UnityEngine.Rect((float) (UnityEngine.Screen.width / 2) - this.pH * 28f, this.pH * 68f, 0f, 0f);
-		this.menu_goalamountRect = new UnityEngine.Rect((float) (UnityEngine.Screen.width / 2) - this.pH * 10f, this.pH * 61f, 0f, 0f);
-		this.Chief_Rect = new UnityEngine.Rect((float) (UnityEngine.Screen.width / 2) - this.pH * 10f, (float) UnityEngine.Screen.height - this.pH * 3f, 0f, 0f);
+		this.End_ScoreRect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.pH * 19f, this.pH * 92f, 0f, 0f);
+		this.End_HighScoreRect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 + this.pH * 48f, this.pH * 47f, 0f, 0f);
+		this.End_HighScoreAmountRect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 + this.pH * 55f, this.pH * 56f, 0f, 0f);
+		this.HUD_levelamountRect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.pH * 50f, this.pH * 9.8f, 0f, 0f);
+		this.HUD_moneyamountRect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.pH * 42f, this.pH * 17.5f, 0f, 0f);
+		this.menu_goalRect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.pH * 7f, this.pH * 54f, 0f, 0f);
+		this.endless_Rect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.pH * 28f, this.pH * 68f, 0f, 0f);
+		this.menu_goalamountRect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.pH * 10f, this.pH * 61f, 0f, 0f);
+		this.Chief_Rect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.pH * 10f, UnityEngine.Screen.height - this.pH * 3f, 0f, 0f);
 		this.showHUD = false;
 		this.showHUDClock = false;
 		this.HUD_Coin_Dark = false;
@@ -118,7 +114,7 @@ public class GameGUI_Endless : GameGUI {
 				this.AUDIO_Victory.audio.Play();
 			}
 			if (this.Newhighscore) {
-				((UnityEngine.Renderer) ((UnityEngine.SpriteRenderer) this.Winmessages[0].GetComponent("SpriteRenderer"))).enabled = true;
+				((UnityEngine.SpriteRenderer) this.Winmessages[0].GetComponent("SpriteRenderer")).enabled = true;
 			}
 		}
 		if (this.Startcount) {
@@ -127,13 +123,13 @@ public class GameGUI_Endless : GameGUI {
 		}
 		// Each step moves left by shelftSlideSpeed; when the next step would overshoot, the rect
 		// snaps exactly onto its target.
-		for (int x = 0; x < this.amountIngedients; x++) {
-			if (this.curIngredientButtonRect[x].x - this.shelftSlideSpeed >= this.ingredientButtonRect[x].x) {
-				this.curIngredientButtonRect[x] = new UnityEngine.Rect(this.curIngredientButtonRect[x].x - this.shelftSlideSpeed, this.curIngredientButtonRect[x].y, this.curIngredientButtonRect[x].width, this.curIngredientButtonRect[x].height);
+		for (int i = 0; i < this.amountIngedients; i++) {
+			if (this.curIngredientButtonRect[i].x - this.shelftSlideSpeed >= this.ingredientButtonRect[i].x) {
+				this.curIngredientButtonRect[i] = new UnityEngine.Rect(this.curIngredientButtonRect[i].x - this.shelftSlideSpeed, this.curIngredientButtonRect[i].y, this.curIngredientButtonRect[i].width, this.curIngredientButtonRect[i].height);
 				continue;
 			}
-			if (this.curIngredientButtonRect[x].x != this.ingredientButtonRect[x].x) {
-				this.curIngredientButtonRect[x] = this.ingredientButtonRect[x];
+			if (this.curIngredientButtonRect[i].x != this.ingredientButtonRect[i].x) {
+				this.curIngredientButtonRect[i] = this.ingredientButtonRect[i];
 			}
 		}
 		// The early return only skips the snap below; the slide and snap branches are exclusive
@@ -476,13 +472,13 @@ public class GameGUI_Endless : GameGUI {
 				UnityEngine.GUI.Label(this.HUD_moneyamountRect, this.gameControl.money.ToString(), "clock_dark");
 			}
 		}
-		// Shelf index x is mapped to a customer ingredient index. The ingredient is added only
+		// Shelf index i is mapped to a customer ingredient index. The ingredient is added only
 		// while unpaused and while getBakState is 0.
-		for (int x = 0; x < this.amountIngedients; x++) {
-			if (!this.Menu_On && UnityEngine.GUI.Button(this.curIngredientButtonRect[x], (UnityEngine.Texture) this.ingredientButtonTexture[x], "shelf")) {
+		for (int i = 0; i < this.amountIngedients; i++) {
+			if (!this.Menu_On && UnityEngine.GUI.Button(this.curIngredientButtonRect[i], this.ingredientButtonTexture[i], "shelf")) {
 				this.ingredientaudio();
 				if (!this.gameControl.paused && this.pizzaScript.getBakState() == 0) {
-					this.pizzaScript.hasIngredient[CustomerControl.shelfToCustomerIngredient(x)] = true;
+					this.pizzaScript.hasIngredient[CustomerControl.shelfToCustomerIngredient(i)] = true;
 				}
 			}
 		}

@@ -8,10 +8,6 @@ public class GameMenu_Toggle : UnityEngine.MonoBehaviour {
 	public UnityEngine.GameObject Shutter;
 	public GameGUI gamegui;
 
-	public GameMenu_Toggle()
-	{
-	}
-
 	public void Showingredient()
 	{
 		this.gamegui.gameControl.starting = true;
@@ -109,8 +105,8 @@ public class GameMenu_Toggle : UnityEngine.MonoBehaviour {
 	/// </summary>
 	public void ShowingReward()
 	{
-		int x = LevelTable.getLevelUnlocks();
-		if (this.gamegui.Won_Star_01 && x != -1) {
+		int unlock = LevelTable.getLevelUnlocks();
+		if (this.gamegui.Won_Star_01 && unlock != -1) {
 			this.gamegui.ShowReward = true;
 		}
 	}

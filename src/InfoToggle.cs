@@ -5,10 +5,6 @@ public class InfoToggle : UnityEngine.MonoBehaviour {
 
 	public MainMenuGUI MMGui;
 
-	public InfoToggle()
-	{
-	}
-
 	public void ShowingInfoText()
 	{
 		this.MMGui.ShowinfoText = true;
