@@ -1,11 +1,13 @@
+using UnityEngine;
+
 /// <summary>
 /// Endless-mode screen: resets the endless level table on load, raises difficulty at fixed pizza
 /// counts, stores the best money total under the "Highscore[Endless]" pref, and draws the start,
 /// pause and end menus.
 /// </summary>
 public class GameGUI_Endless : GameGUI {
-	private UnityEngine.GameObject PizzaScreen;
-	private UnityEngine.Rect endless_Rect;
+	private GameObject PizzaScreen;
+	private Rect endless_Rect;
 	private bool checkhighscore;
 
 	private void Start()
@@ -14,10 +16,10 @@ public class GameGUI_Endless : GameGUI {
 		// Fetched up front so an interstitial may be ready by the time a menu button asks
 		// isAvailable; if none has loaded, the buttons just log and carry on.
 		HZInterstitialAd.fetch("post-level");
-		((UnityEngine.SpriteRenderer) this.Winmessages[0].GetComponent("SpriteRenderer")).enabled = false;
+		((SpriteRenderer) this.Winmessages[0].GetComponent("SpriteRenderer")).enabled = false;
 		// Pins the shared settings to restaurant 2, week 0, day 0 so the shared game code sees the
 		// same state at the start of every endless run.
-		Settings settings = (Settings) UnityEngine.GameObject.Find("_SETTINGS").GetComponent("Settings");
+		Settings settings = (Settings) GameObject.Find("_SETTINGS").GetComponent("Settings");
 		settings.restaurant = 2;
 		settings.week = 0;
 		settings.day = 0;
@@ -28,58 +30,58 @@ public class GameGUI_Endless : GameGUI {
 		base.useGUILayout = false;
 		this.ShowScore = false;
 		this.ShowHighScore = false;
-		this.PizzaScreen = UnityEngine.GameObject.FindGameObjectWithTag("Pizza_Screen");
+		this.PizzaScreen = GameObject.FindGameObjectWithTag("Pizza_Screen");
 		this.Menu_On = true;
 		// One percent of screen width and height; every rect below is laid out in these units, so
 		// the layout scales with resolution.
-		this.pW = UnityEngine.Screen.width / 100f;
-		this.pH = UnityEngine.Screen.height / 100f;
+		this.pW = Screen.width / 100f;
+		this.pH = Screen.height / 100f;
 		// Button size in percent; button i sits at 7 + (i+1)*13 percent of height, so on a
 		// 1000px-tall screen button 0 is at y=200 and button 5 at y=850.
 		float buttonSize = 13f;
 		// Final resting positions: flush with the right screen edge.
-		this.ingredientButtonRect = new UnityEngine.Rect[6];
-		this.ingredientButtonRect[0] = new UnityEngine.Rect(UnityEngine.Screen.width - this.pW * buttonSize, this.pH * (7f + 1f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
-		this.ingredientButtonRect[1] = new UnityEngine.Rect(UnityEngine.Screen.width - this.pW * buttonSize, this.pH * (7f + 2f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
-		this.ingredientButtonRect[2] = new UnityEngine.Rect(UnityEngine.Screen.width - this.pW * buttonSize, this.pH * (7f + 3f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
-		this.ingredientButtonRect[3] = new UnityEngine.Rect(UnityEngine.Screen.width - this.pW * buttonSize, this.pH * (7f + 4f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
-		this.ingredientButtonRect[4] = new UnityEngine.Rect(UnityEngine.Screen.width - this.pW * buttonSize, this.pH * (7f + 5f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
-		this.ingredientButtonRect[5] = new UnityEngine.Rect(UnityEngine.Screen.width - this.pW * buttonSize, this.pH * (7f + 6f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
-		this.pauseButtonRect = new UnityEngine.Rect(UnityEngine.Screen.width - this.pH * 15f, this.pH * 1f, this.pH * 14f, this.pH * 14f);
+		this.ingredientButtonRect = new Rect[6];
+		this.ingredientButtonRect[0] = new Rect(Screen.width - this.pW * buttonSize, this.pH * (7f + 1f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.ingredientButtonRect[1] = new Rect(Screen.width - this.pW * buttonSize, this.pH * (7f + 2f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.ingredientButtonRect[2] = new Rect(Screen.width - this.pW * buttonSize, this.pH * (7f + 3f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.ingredientButtonRect[3] = new Rect(Screen.width - this.pW * buttonSize, this.pH * (7f + 4f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.ingredientButtonRect[4] = new Rect(Screen.width - this.pW * buttonSize, this.pH * (7f + 5f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.ingredientButtonRect[5] = new Rect(Screen.width - this.pW * buttonSize, this.pH * (7f + 6f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.pauseButtonRect = new Rect(Screen.width - this.pH * 15f, this.pH * 1f, this.pH * 14f, this.pH * 14f);
 		// Start positions one button width off the right edge; FixedUpdate slides these left
 		// toward ingredientButtonRect.
-		this.curIngredientButtonRect = new UnityEngine.Rect[6];
-		this.curIngredientButtonRect[0] = new UnityEngine.Rect(UnityEngine.Screen.width + this.pW * buttonSize, this.pH * (7f + 1f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
-		this.curIngredientButtonRect[1] = new UnityEngine.Rect(UnityEngine.Screen.width + this.pW * buttonSize, this.pH * (7f + 2f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
-		this.curIngredientButtonRect[2] = new UnityEngine.Rect(UnityEngine.Screen.width + this.pW * buttonSize, this.pH * (7f + 3f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
-		this.curIngredientButtonRect[3] = new UnityEngine.Rect(UnityEngine.Screen.width + this.pW * buttonSize, this.pH * (7f + 4f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
-		this.curIngredientButtonRect[4] = new UnityEngine.Rect(UnityEngine.Screen.width + this.pW * buttonSize, this.pH * (7f + 5f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
-		this.curIngredientButtonRect[5] = new UnityEngine.Rect(UnityEngine.Screen.width + this.pW * buttonSize, this.pH * (7f + 6f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.curIngredientButtonRect = new Rect[6];
+		this.curIngredientButtonRect[0] = new Rect(Screen.width + this.pW * buttonSize, this.pH * (7f + 1f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.curIngredientButtonRect[1] = new Rect(Screen.width + this.pW * buttonSize, this.pH * (7f + 2f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.curIngredientButtonRect[2] = new Rect(Screen.width + this.pW * buttonSize, this.pH * (7f + 3f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.curIngredientButtonRect[3] = new Rect(Screen.width + this.pW * buttonSize, this.pH * (7f + 4f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.curIngredientButtonRect[4] = new Rect(Screen.width + this.pW * buttonSize, this.pH * (7f + 5f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
+		this.curIngredientButtonRect[5] = new Rect(Screen.width + this.pW * buttonSize, this.pH * (7f + 6f * buttonSize), this.pW * buttonSize, this.pH * buttonSize);
 		// The pause button is sized in pH on both axes so it stays square on any aspect ratio.
-		this.curPauseButtonRect = new UnityEngine.Rect(UnityEngine.Screen.width + this.pH * 15f, this.pH * 1f, this.pH * 14f, this.pH * 14f);
+		this.curPauseButtonRect = new Rect(Screen.width + this.pH * 15f, this.pH * 1f, this.pH * 14f, this.pH * 14f);
 		// Both rect arrays hold 6 entries, so amountIngedients must stay at 6 or less or the loops
 		// in FixedUpdate and OnGUI index past the end.
 		this.amountIngedients = LevelTable.getLevelIngrAmount();
-		this.BackButtonRect = new UnityEngine.Rect(this.pW * 1f, UnityEngine.Screen.height - this.pH * 16f, this.pH * 15f, this.pH * 15f);
-		this.menuMenuButtonRect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.pH * 44f, this.pH * 70f, this.pH * 14f, this.pH * 14f);
-		this.menuStartButtonRect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 + this.pH * 30f, this.pH * 70f, this.pH * 14f, this.pH * 14f);
-		this.menu_levelRect = new UnityEngine.Rect(UnityEngine.Screen.width / 2, this.pH * 49f, 0f, 0f);
-		this.menu_audioRect = new UnityEngine.Rect(this.pW * 1f, this.pH * 1f, this.pH * 10f, this.pH * 10f);
-		this.End_ScoreRect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.pH * 19f, this.pH * 92f, 0f, 0f);
-		this.End_HighScoreRect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 + this.pH * 48f, this.pH * 47f, 0f, 0f);
-		this.End_HighScoreAmountRect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 + this.pH * 55f, this.pH * 56f, 0f, 0f);
-		this.HUD_levelamountRect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.pH * 50f, this.pH * 9.8f, 0f, 0f);
-		this.HUD_moneyamountRect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.pH * 42f, this.pH * 17.5f, 0f, 0f);
-		this.menu_goalRect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.pH * 7f, this.pH * 54f, 0f, 0f);
-		this.endless_Rect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.pH * 28f, this.pH * 68f, 0f, 0f);
-		this.menu_goalamountRect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.pH * 10f, this.pH * 61f, 0f, 0f);
-		this.Chief_Rect = new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.pH * 10f, UnityEngine.Screen.height - this.pH * 3f, 0f, 0f);
+		this.BackButtonRect = new Rect(this.pW * 1f, Screen.height - this.pH * 16f, this.pH * 15f, this.pH * 15f);
+		this.menuMenuButtonRect = new Rect(Screen.width / 2 - this.pH * 44f, this.pH * 70f, this.pH * 14f, this.pH * 14f);
+		this.menuStartButtonRect = new Rect(Screen.width / 2 + this.pH * 30f, this.pH * 70f, this.pH * 14f, this.pH * 14f);
+		this.menu_levelRect = new Rect(Screen.width / 2, this.pH * 49f, 0f, 0f);
+		this.menu_audioRect = new Rect(this.pW * 1f, this.pH * 1f, this.pH * 10f, this.pH * 10f);
+		this.End_ScoreRect = new Rect(Screen.width / 2 - this.pH * 19f, this.pH * 92f, 0f, 0f);
+		this.End_HighScoreRect = new Rect(Screen.width / 2 + this.pH * 48f, this.pH * 47f, 0f, 0f);
+		this.End_HighScoreAmountRect = new Rect(Screen.width / 2 + this.pH * 55f, this.pH * 56f, 0f, 0f);
+		this.HUD_levelamountRect = new Rect(Screen.width / 2 - this.pH * 50f, this.pH * 9.8f, 0f, 0f);
+		this.HUD_moneyamountRect = new Rect(Screen.width / 2 - this.pH * 42f, this.pH * 17.5f, 0f, 0f);
+		this.menu_goalRect = new Rect(Screen.width / 2 - this.pH * 7f, this.pH * 54f, 0f, 0f);
+		this.endless_Rect = new Rect(Screen.width / 2 - this.pH * 28f, this.pH * 68f, 0f, 0f);
+		this.menu_goalamountRect = new Rect(Screen.width / 2 - this.pH * 10f, this.pH * 61f, 0f, 0f);
+		this.Chief_Rect = new Rect(Screen.width / 2 - this.pH * 10f, Screen.height - this.pH * 3f, 0f, 0f);
 		this.showHUD = false;
 		this.showHUDClock = false;
 		this.HUD_Coin_Dark = false;
 		this.HUD_Day_Dark = false;
 		this.Startcount = false;
-		this.gamefadeanim = UnityEngine.GameObject.Find("GameFade");
+		this.gamefadeanim = GameObject.Find("GameFade");
 		this.GFC = (GameFade_Control) this.gamefadeanim.GetComponent("GameFade_Control");
 	}
 
@@ -91,7 +93,7 @@ public class GameGUI_Endless : GameGUI {
 
 	private void ingredientaudio()
 	{
-		this.AUDIO_BUTTON.audio.pitch = 0.9f + 0.2f * UnityEngine.Random.value;
+		this.AUDIO_BUTTON.audio.pitch = 0.9f + 0.2f * Random.value;
 		this.AUDIO_BUTTON.audio.PlayOneShot(this.AUD_ButtonIngredient);
 	}
 
@@ -105,7 +107,7 @@ public class GameGUI_Endless : GameGUI {
 			this.checkhighscore = true;
 			// By this point Update has already written the new score when it was higher, so a tie
 			// or a new best lands in the applause branch.
-			if (UnityEngine.PlayerPrefs.GetInt("Highscore[Endless]") > this.gameControl.money) {
+			if (PlayerPrefs.GetInt("Highscore[Endless]") > this.gameControl.money) {
 				this.audio.PlayOneShot(this.AUD_Aww);
 				this.AUD_Lose.audio.Play();
 			}
@@ -114,7 +116,7 @@ public class GameGUI_Endless : GameGUI {
 				this.AUDIO_Victory.audio.Play();
 			}
 			if (this.Newhighscore) {
-				((UnityEngine.SpriteRenderer) this.Winmessages[0].GetComponent("SpriteRenderer")).enabled = true;
+				((SpriteRenderer) this.Winmessages[0].GetComponent("SpriteRenderer")).enabled = true;
 			}
 		}
 		if (this.Startcount) {
@@ -125,7 +127,7 @@ public class GameGUI_Endless : GameGUI {
 		// snaps exactly onto its target.
 		for (int i = 0; i < this.amountIngedients; i++) {
 			if (this.curIngredientButtonRect[i].x - this.shelftSlideSpeed >= this.ingredientButtonRect[i].x) {
-				this.curIngredientButtonRect[i] = new UnityEngine.Rect(this.curIngredientButtonRect[i].x - this.shelftSlideSpeed, this.curIngredientButtonRect[i].y, this.curIngredientButtonRect[i].width, this.curIngredientButtonRect[i].height);
+				this.curIngredientButtonRect[i] = new Rect(this.curIngredientButtonRect[i].x - this.shelftSlideSpeed, this.curIngredientButtonRect[i].y, this.curIngredientButtonRect[i].width, this.curIngredientButtonRect[i].height);
 				continue;
 			}
 			if (this.curIngredientButtonRect[i].x != this.ingredientButtonRect[i].x) {
@@ -135,7 +137,7 @@ public class GameGUI_Endless : GameGUI {
 		// The early return only skips the snap below; the slide and snap branches are exclusive
 		// anyway.
 		if (this.curPauseButtonRect.x - this.shelftSlideSpeed >= this.pauseButtonRect.x) {
-			this.curPauseButtonRect = new UnityEngine.Rect(this.curPauseButtonRect.x - this.shelftSlideSpeed, this.curPauseButtonRect.y, this.curPauseButtonRect.width, this.curPauseButtonRect.height);
+			this.curPauseButtonRect = new Rect(this.curPauseButtonRect.x - this.shelftSlideSpeed, this.curPauseButtonRect.y, this.curPauseButtonRect.width, this.curPauseButtonRect.height);
 			return;
 		}
 		if (this.curPauseButtonRect.x != this.pauseButtonRect.x) {
@@ -147,7 +149,7 @@ public class GameGUI_Endless : GameGUI {
 	{
 		// GetKey fires on every frame the key is held, so one press can toggle the menu on several
 		// frames.
-		if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.Escape)) {
+		if (Input.GetKey(KeyCode.Escape)) {
 			if (!this.Menu_On) {
 				this.gameControl.paused = true;
 				Countdowns.stopTimer();
@@ -164,9 +166,9 @@ public class GameGUI_Endless : GameGUI {
 		if (this.gameControl.ending && this.gameControl.paused && !this.gameEnd) {
 			this.ToggleMenu();
 			this.Menu_Anim.SetBool("Menu_End", true);
-			if (UnityEngine.PlayerPrefs.GetInt("Highscore[Endless]") < this.gameControl.money) {
+			if (PlayerPrefs.GetInt("Highscore[Endless]") < this.gameControl.money) {
 				this.Newhighscore = true;
-				UnityEngine.PlayerPrefs.SetInt("Highscore[Endless]", this.gameControl.money);
+				PlayerPrefs.SetInt("Highscore[Endless]", this.gameControl.money);
 			}
 			this.gameEnd = true;
 		}
@@ -198,7 +200,7 @@ public class GameGUI_Endless : GameGUI {
 		if (this.Pizzas_Total == 5) {
 			LevelTable.increaseEndlessKlantIngrMax();
 			this.gameControl.Ancment.animation.Play();
-			((UnityEngine.SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[7];
+			((SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[7];
 			this.audio.PlayOneShot(this.AUD_Upgrade);
 		}
 		if (this.Pizzas_Total == 10) {
@@ -207,13 +209,13 @@ public class GameGUI_Endless : GameGUI {
 			this.amountIngedients = this.amountIngedients + 1;
 			LevelTable.increaseEndlessIngrAmount();
 			this.gameControl.Ancment.animation.Play();
-			((UnityEngine.SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[8];
+			((SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[8];
 			this.audio.PlayOneShot(this.AUD_Upgrade);
 		}
 		if (this.Pizzas_Total == 15) {
 			LevelTable.increaseCustomerWaitingTime();
 			this.gameControl.Ancment.animation.Play();
-			((UnityEngine.SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[9];
+			((SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[9];
 			this.audio.PlayOneShot(this.AUD_Upgrade);
 			LevelTable.increaseCustomerOventick();
 		}
@@ -221,20 +223,20 @@ public class GameGUI_Endless : GameGUI {
 			LevelTable.increaseEndlessKlantIngrMax();
 			LevelTable.increaseEndlessKlantIngrGem();
 			this.gameControl.Ancment.animation.Play();
-			((UnityEngine.SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[7];
+			((SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[7];
 			this.audio.PlayOneShot(this.AUD_Upgrade);
 		}
 		if (this.Pizzas_Total == 25) {
 			this.amountIngedients = this.amountIngedients + 1;
 			LevelTable.increaseEndlessIngrAmount();
 			this.gameControl.Ancment.animation.Play();
-			((UnityEngine.SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[8];
+			((SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[8];
 			this.audio.PlayOneShot(this.AUD_Upgrade);
 		}
 		if (this.Pizzas_Total == 30) {
 			LevelTable.increaseCustomerWaitingTime();
 			this.gameControl.Ancment.animation.Play();
-			((UnityEngine.SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[9];
+			((SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[9];
 			this.audio.PlayOneShot(this.AUD_Upgrade);
 			// OvenTime rises 0.044 at 30, 45, 70, 80, 90, 100 and 110 and 120, which is 0.352 in
 			// total. The step at 15 calls increaseCustomerOventick but leaves OvenTime unchanged.
@@ -245,20 +247,20 @@ public class GameGUI_Endless : GameGUI {
 			LevelTable.increaseEndlessKlantIngrMax();
 			LevelTable.increaseEndlessKlantIngrGem();
 			this.gameControl.Ancment.animation.Play();
-			((UnityEngine.SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[7];
+			((SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[7];
 			this.audio.PlayOneShot(this.AUD_Upgrade);
 		}
 		if (this.Pizzas_Total == 40) {
 			this.amountIngedients = this.amountIngedients + 1;
 			LevelTable.increaseEndlessIngrAmount();
 			this.gameControl.Ancment.animation.Play();
-			((UnityEngine.SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[8];
+			((SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[8];
 			this.audio.PlayOneShot(this.AUD_Upgrade);
 		}
 		if (this.Pizzas_Total == 45) {
 			LevelTable.increaseCustomerWaitingTime();
 			this.gameControl.Ancment.animation.Play();
-			((UnityEngine.SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[9];
+			((SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[9];
 			this.audio.PlayOneShot(this.AUD_Upgrade);
 			this.gameControl.OvenTime = this.gameControl.OvenTime + 0.044f;
 			LevelTable.increaseCustomerOventick();
@@ -266,20 +268,20 @@ public class GameGUI_Endless : GameGUI {
 		if (this.Pizzas_Total == 50) {
 			LevelTable.increaseEndlessKlantIngrMax();
 			this.gameControl.Ancment.animation.Play();
-			((UnityEngine.SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[7];
+			((SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[7];
 			this.audio.PlayOneShot(this.AUD_Upgrade);
 		}
 		if (this.Pizzas_Total == 60) {
 			this.amountIngedients = this.amountIngedients + 1;
 			LevelTable.increaseEndlessIngrAmount();
 			this.gameControl.Ancment.animation.Play();
-			((UnityEngine.SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[8];
+			((SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[8];
 			this.audio.PlayOneShot(this.AUD_Upgrade);
 		}
 		if (this.Pizzas_Total == 70) {
 			LevelTable.increaseCustomerWaitingTime();
 			this.gameControl.Ancment.animation.Play();
-			((UnityEngine.SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[9];
+			((SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[9];
 			this.audio.PlayOneShot(this.AUD_Upgrade);
 			this.gameControl.OvenTime = this.gameControl.OvenTime + 0.044f;
 			LevelTable.increaseCustomerOventick();
@@ -287,7 +289,7 @@ public class GameGUI_Endless : GameGUI {
 		if (this.Pizzas_Total == 80) {
 			LevelTable.increaseCustomerWaitingTime();
 			this.gameControl.Ancment.animation.Play();
-			((UnityEngine.SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[9];
+			((SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[9];
 			this.audio.PlayOneShot(this.AUD_Upgrade);
 			this.gameControl.OvenTime = this.gameControl.OvenTime + 0.044f;
 			LevelTable.increaseCustomerOventick();
@@ -295,7 +297,7 @@ public class GameGUI_Endless : GameGUI {
 		if (this.Pizzas_Total == 90) {
 			LevelTable.increaseCustomerWaitingTime();
 			this.gameControl.Ancment.animation.Play();
-			((UnityEngine.SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[9];
+			((SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[9];
 			this.audio.PlayOneShot(this.AUD_Upgrade);
 			this.gameControl.OvenTime = this.gameControl.OvenTime + 0.044f;
 			LevelTable.increaseCustomerOventick();
@@ -303,7 +305,7 @@ public class GameGUI_Endless : GameGUI {
 		if (this.Pizzas_Total == 100) {
 			LevelTable.increaseCustomerWaitingTime();
 			this.gameControl.Ancment.animation.Play();
-			((UnityEngine.SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[9];
+			((SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[9];
 			this.audio.PlayOneShot(this.AUD_Upgrade);
 			this.gameControl.OvenTime = this.gameControl.OvenTime + 0.044f;
 			LevelTable.increaseCustomerOventick();
@@ -311,7 +313,7 @@ public class GameGUI_Endless : GameGUI {
 		if (this.Pizzas_Total == 110) {
 			LevelTable.increaseCustomerWaitingTime();
 			this.gameControl.Ancment.animation.Play();
-			((UnityEngine.SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[9];
+			((SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[9];
 			this.audio.PlayOneShot(this.AUD_Upgrade);
 			this.gameControl.OvenTime = this.gameControl.OvenTime + 0.044f;
 			LevelTable.increaseCustomerOventick();
@@ -319,7 +321,7 @@ public class GameGUI_Endless : GameGUI {
 		if (this.Pizzas_Total == 120) {
 			LevelTable.increaseCustomerWaitingTime();
 			this.gameControl.Ancment.animation.Play();
-			((UnityEngine.SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[9];
+			((SpriteRenderer) this.gameControl.Ancment.GetComponent("SpriteRenderer")).sprite = this.gameControl.Message[9];
 			this.audio.PlayOneShot(this.AUD_Upgrade);
 			this.gameControl.OvenTime = this.gameControl.OvenTime + 0.044f;
 			LevelTable.increaseCustomerOventick();
@@ -329,56 +331,56 @@ public class GameGUI_Endless : GameGUI {
 	private void OnGUI()
 	{
 		// The skin is rebuilt on every OnGUI call so font sizes follow the current screen size.
-		UnityEngine.GUI.skin = RelativeGUI.relativeFontSize(this.skin);
+		GUI.skin = RelativeGUI.relativeFontSize(this.skin);
 		if (this.ChiefTime) {
-			UnityEngine.GUI.Label(this.Chief_Rect, this.ChiefText, "menu_goals");
+			GUI.Label(this.Chief_Rect, this.ChiefText, "menu_goals");
 		}
 		if (this.ShowHighScore && !this.GFC.Fading) {
-			UnityEngine.GUI.Label(this.End_HighScoreRect, "Highscore: ", "menu_amount");
-			UnityEngine.GUI.Label(this.End_HighScoreAmountRect, UnityEngine.PlayerPrefs.GetInt("Highscore[Endless]").ToString(), "menu_amount");
+			GUI.Label(this.End_HighScoreRect, "Highscore: ", "menu_amount");
+			GUI.Label(this.End_HighScoreAmountRect, PlayerPrefs.GetInt("Highscore[Endless]").ToString(), "menu_amount");
 		}
 		if (this.ShowScore && !this.ChiefTime && !this.GFC.Fading) {
-			UnityEngine.GUI.Label(this.End_ScoreRect, "Pizzas: " + this.Pizzas_Total, "menu_amount");
+			GUI.Label(this.End_ScoreRect, "Pizzas: " + this.Pizzas_Total, "menu_amount");
 		}
 		// End-of-game menu: replay resets the endless table and reloads scene 5; back fades out to
 		// the menu.
 		if (this.gameControl.ending && this.gameControl.paused && this.showMenuButtons && !this.GFC.Fading) {
-			UnityEngine.GUI.Label(this.menu_levelRect, "Endless", "menu_level");
-			UnityEngine.GUI.Label(this.menu_goalRect, "Score", "menu_goals");
-			UnityEngine.GUI.Label(this.menu_goalamountRect, this.gameControl.money.ToString(), "menu_amount");
-			if (UnityEngine.GUI.Button(this.menuMenuButtonRect, string.Empty, "buttonreplay")) {
+			GUI.Label(this.menu_levelRect, "Endless", "menu_level");
+			GUI.Label(this.menu_goalRect, "Score", "menu_goals");
+			GUI.Label(this.menu_goalamountRect, this.gameControl.money.ToString(), "menu_amount");
+			if (GUI.Button(this.menuMenuButtonRect, string.Empty, "buttonreplay")) {
 				LevelTable.resetEndless();
 				this.buttonclickaudio();
 				this.amountIngedients = LevelTable.getLevelIngrAmount();
 				// An ad is tried about 55% of the time on replay and about 80% of the time on
 				// back.
-				if (UnityEngine.Random.value > 0.45) {
+				if (Random.value > 0.45) {
 					if (HZInterstitialAd.isAvailable("post-level")) {
 						HZInterstitialAd.show("post-level");
-						UnityEngine.Debug.Log("Wel Ads");
+						Debug.Log("Wel Ads");
 					}
 					else {
-						UnityEngine.Debug.Log("Geen Ads");
+						Debug.Log("Geen Ads");
 					}
 				}
-				UnityEngine.Application.LoadLevel(5);
+				Application.LoadLevel(5);
 			}
-			if (UnityEngine.GUI.Button(this.menuStartButtonRect, string.Empty, "buttonback")) {
+			if (GUI.Button(this.menuStartButtonRect, string.Empty, "buttonback")) {
 				this.showHUD = false;
 				this.ShowHighScore = false;
 				this.ShowScore = false;
 				this.buttonclickaudio();
-				if (UnityEngine.Random.value > 0.2) {
+				if (Random.value > 0.2) {
 					if (HZInterstitialAd.isAvailable("post-level")) {
 						HZInterstitialAd.show("post-level");
-						UnityEngine.Debug.Log("Wel Ads");
+						Debug.Log("Wel Ads");
 					}
 					else {
-						UnityEngine.Debug.Log("Geen Ads");
+						Debug.Log("Geen Ads");
 					}
 				}
 				else {
-					UnityEngine.Debug.Log("Geen Ads");
+					Debug.Log("Geen Ads");
 				}
 				this.GFC.Fading = true;
 				this.gamefadeanim.animation.Play("Fadegame_Intro");
@@ -390,35 +392,35 @@ public class GameGUI_Endless : GameGUI {
 		// Start or pause menu before the game ends: shows the stored high score, the start, replay
 		// and back buttons, and the sound toggle.
 		if (!this.gameControl.ending && this.gameControl.paused && this.showMenuButtons && !this.GFC.Fading) {
-			UnityEngine.GUI.Label(this.menu_levelRect, "Endless", "menu_level");
-			UnityEngine.GUI.Label(this.menu_goalRect, "Highscore", "menu_goals");
-			UnityEngine.GUI.Label(this.endless_Rect, "Play until you make 3 mistakes!", "menu_goals");
-			UnityEngine.GUI.Label(this.menu_goalamountRect, UnityEngine.PlayerPrefs.GetInt("Highscore[Endless]").ToString(), "menu_amount");
-			if (UnityEngine.GUI.Button(this.menuMenuButtonRect, string.Empty, "buttonreplay")) {
+			GUI.Label(this.menu_levelRect, "Endless", "menu_level");
+			GUI.Label(this.menu_goalRect, "Highscore", "menu_goals");
+			GUI.Label(this.endless_Rect, "Play until you make 3 mistakes!", "menu_goals");
+			GUI.Label(this.menu_goalamountRect, PlayerPrefs.GetInt("Highscore[Endless]").ToString(), "menu_amount");
+			if (GUI.Button(this.menuMenuButtonRect, string.Empty, "buttonreplay")) {
 				this.buttonclickaudio();
-				if (UnityEngine.Random.value > 0.45) {
+				if (Random.value > 0.45) {
 					if (HZInterstitialAd.isAvailable("post-level")) {
 						HZInterstitialAd.show("post-level");
-						UnityEngine.Debug.Log("Wel Ads");
+						Debug.Log("Wel Ads");
 					}
 					else {
-						UnityEngine.Debug.Log("Geen Ads");
+						Debug.Log("Geen Ads");
 					}
 				}
-				UnityEngine.Application.LoadLevel(5);
+				Application.LoadLevel(5);
 			}
-			if (UnityEngine.GUI.Button(this.BackButtonRect, string.Empty, "buttonback")) {
+			if (GUI.Button(this.BackButtonRect, string.Empty, "buttonback")) {
 				this.buttonclickaudio();
 				this.showHUD = false;
 				this.ShowHighScore = false;
 				this.ShowScore = false;
-				if (UnityEngine.Random.value > 0.2) {
+				if (Random.value > 0.2) {
 					if (HZInterstitialAd.isAvailable("post-level")) {
 						HZInterstitialAd.show("post-level");
-						UnityEngine.Debug.Log("Wel Ads");
+						Debug.Log("Wel Ads");
 					}
 					else {
-						UnityEngine.Debug.Log("Geen Ads");
+						Debug.Log("Geen Ads");
 					}
 				}
 				this.GFC.Fading = true;
@@ -427,28 +429,28 @@ public class GameGUI_Endless : GameGUI {
 					this.PizzaScreen.animation.Play("Pizzaintro_End_Anim");
 				}
 			}
-			if (UnityEngine.GUI.Button(this.menuStartButtonRect, string.Empty, "buttonplay")) {
+			if (GUI.Button(this.menuStartButtonRect, string.Empty, "buttonplay")) {
 				this.buttonclickaudio();
 				this.ToggleMenu();
 				this.AUDIO_Countdown.audio.Play();
 				this.gameControl.startGame();
 				this.showMenuButtons = false;
 			}
-			if (UnityEngine.GUI.Button(this.menu_audioRect, string.Empty, UnityEngine.PlayerPrefs.GetInt("audio", 1) == 1 ? "buttonaudioon" : "buttonaudiooff")) {
+			if (GUI.Button(this.menu_audioRect, string.Empty, PlayerPrefs.GetInt("audio", 1) == 1 ? "buttonaudioon" : "buttonaudiooff")) {
 				this.buttonclickaudio();
-				if (UnityEngine.PlayerPrefs.GetInt("audio", 1) == 1) {
-					UnityEngine.PlayerPrefs.SetInt("audio", 0);
-					UnityEngine.AudioListener.volume = 0f;
+				if (PlayerPrefs.GetInt("audio", 1) == 1) {
+					PlayerPrefs.SetInt("audio", 0);
+					AudioListener.volume = 0f;
 				}
 				else {
-					UnityEngine.AudioListener.volume = 1f;
-					UnityEngine.PlayerPrefs.SetInt("audio", 1);
+					AudioListener.volume = 1f;
+					PlayerPrefs.SetInt("audio", 1);
 				}
 			}
 		}
 		// Pausing is ignored while GameEnding is set, so the end sequence cannot be interrupted,
 		// but the click sounds still play.
-		if (!this.Menu_On && UnityEngine.GUI.Button(this.curPauseButtonRect, string.Empty, "buttonpauze")) {
+		if (!this.Menu_On && GUI.Button(this.curPauseButtonRect, string.Empty, "buttonpauze")) {
 			this.buttonclickaudio();
 			this.audio.PlayOneShot(this.AUD_Scratch);
 			if (!this.gameControl.GameEnding) {
@@ -460,22 +462,22 @@ public class GameGUI_Endless : GameGUI {
 		}
 		if (this.showHUD && this.showHUDClock) {
 			if (!this.HUD_Day_Dark) {
-				UnityEngine.GUI.Label(this.HUD_levelamountRect, "Endless", "menu_amount");
+				GUI.Label(this.HUD_levelamountRect, "Endless", "menu_amount");
 			}
 			else if (this.HUD_Day_Dark) {
-				UnityEngine.GUI.Label(this.HUD_levelamountRect, "Endless", "clock_dark");
+				GUI.Label(this.HUD_levelamountRect, "Endless", "clock_dark");
 			}
 			if (!this.HUD_Coin_Dark) {
-				UnityEngine.GUI.Label(this.HUD_moneyamountRect, this.gameControl.money.ToString(), "menu_amount");
+				GUI.Label(this.HUD_moneyamountRect, this.gameControl.money.ToString(), "menu_amount");
 			}
 			else if (this.HUD_Coin_Dark) {
-				UnityEngine.GUI.Label(this.HUD_moneyamountRect, this.gameControl.money.ToString(), "clock_dark");
+				GUI.Label(this.HUD_moneyamountRect, this.gameControl.money.ToString(), "clock_dark");
 			}
 		}
 		// Shelf index i is mapped to a customer ingredient index. The ingredient is added only
 		// while unpaused and while getBakState is 0.
 		for (int i = 0; i < this.amountIngedients; i++) {
-			if (!this.Menu_On && UnityEngine.GUI.Button(this.curIngredientButtonRect[i], this.ingredientButtonTexture[i], "shelf")) {
+			if (!this.Menu_On && GUI.Button(this.curIngredientButtonRect[i], this.ingredientButtonTexture[i], "shelf")) {
 				this.ingredientaudio();
 				if (!this.gameControl.paused && this.pizzaScript.getBakState() == 0) {
 					this.pizzaScript.hasIngredient[CustomerControl.shelfToCustomerIngredient(i)] = true;

@@ -1,11 +1,13 @@
+using UnityEngine;
+
 /// <summary>
 /// Targets for animation events: each method flips one display flag on the GameGUI, so the clips
 /// set the timing.
 /// </summary>
-public class GameMenu_Toggle : UnityEngine.MonoBehaviour {
+public class GameMenu_Toggle : MonoBehaviour {
 
-	public UnityEngine.SpriteRenderer Coin;
-	public UnityEngine.GameObject Shutter;
+	public SpriteRenderer Coin;
+	public GameObject Shutter;
 	public GameGUI gamegui;
 
 	public void Showingredient()

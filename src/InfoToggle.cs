@@ -1,7 +1,9 @@
+using UnityEngine;
+
 /// <summary>
 /// Animation-event targets that show and hide the main menu info text.
 /// </summary>
-public class InfoToggle : UnityEngine.MonoBehaviour {
+public class InfoToggle : MonoBehaviour {
 
 	public MainMenuGUI MMGui;
 
