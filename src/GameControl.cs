@@ -259,7 +259,7 @@ public class GameControl : MonoBehaviour {
 		//switch(pizzaState) save the pizzaState states of pizza
 		//1: if the instate of Time is -1, set the time to start counting: effectively start.
 		switch(pizzaState) {
-		case 1: 
+		case PIZZASTATE.OVEN: 
 			// -1 marks "not yet timing"; the first fixed step in the oven stamps the entry time,
 			// and leaving the oven resets it to -1.
 			if(inOvenTime == -1)
@@ -272,9 +272,9 @@ public class GameControl : MonoBehaviour {
 				pizzaScript.increaseBakState();
 			}
 			break;
-		case 2: 
+		case PIZZASTATE.CARGO_TO_OVEN: 
 			// Slides the pizza 4 units left per fixed step until one more step would pass the oven
-			// position, then snaps it there and switches to state 1 so baking begins.
+			// position, then snaps it there and switches to OVEN so baking begins.
 			if(pizza.transform.position.x - 4 >= pizzaPosOven.x) {
 				OvenAnim.animation["Timer_Start"].speed = 2;
 				OvenAnim.animation["Timer_Red"].speed = 2;
@@ -286,19 +286,19 @@ public class GameControl : MonoBehaviour {
 				pizza.transform.position = new Vector3(pizza.transform.position.x - 4, pizza.transform.position.y, pizza.transform.position.z);
 			}
 			else {
-				pizzaState = 1; //Pizza is in oven
+				pizzaState = PIZZASTATE.OVEN; //Pizza is in oven
 				pizza.transform.position = pizzaPosOven;
 			}
 			break;
-		case 3: 
+		case PIZZASTATE.CARGO_FROM_OVEN: 
 			// Mirror of the slide into the oven: 4 units right per step, then snap to the table
-			// and return to state 0, the only state that accepts new actions.
+			// and return to NORMAL, the only state that accepts new actions.
 			if(pizza.transform.position.x + 4 <= pizzaPosNormal.x) {
 				OvenAnim.animation.Play("Timer_Stop");
 				pizza.transform.position = new Vector3(pizza.transform.position.x + 4, pizza.transform.position.y, pizza.transform.position.z);
 			}
 			else {
-				pizzaState = 0;
+				pizzaState = PIZZASTATE.NORMAL;
 				inOvenTime = -1;
 				pizza.transform.position = pizzaPosNormal;		
 			}
@@ -345,20 +345,20 @@ public class GameControl : MonoBehaviour {
 						SwipeID = -1;
 						if(Mathf.Abs(swipe.x)<Mathf.Abs(swipe.y)) {
 							if(swipe.y>0) { //Swipe up
-								if(customerControl.state == 0 && pizzaState == 0) {
+								if(customerControl.state == 0 && pizzaState == PIZZASTATE.NORMAL) {
 									SwipeCostomer();
 									PizzaMove.animation.Play("Pizza_Deliver");
 									Delivermessage.animation.Play("Deliver_Message");
 									PizzaCooked = false;
 								}
-								else if(customerControl.state != 0 && pizzaState == 0) {
+								else if(customerControl.state != 0 && pizzaState == PIZZASTATE.NORMAL) {
 									//Animation pizza cant be delivered
 									PizzaMove.animation.Play("Pizza_Deliver_Bump");
 								}
 							}
 							else {
 								
-								if(pizzaState == 0) {
+								if(pizzaState == PIZZASTATE.NORMAL) {
 									
 									SwipeTrash();
 									PizzaMove.animation.Play("Pizza_New");
@@ -371,17 +371,17 @@ public class GameControl : MonoBehaviour {
 							// Left swipe puts an unbaked pizza in the oven; a right swipe while
 							// baking takes it out.
 							if(swipe.x<0) {
-								if(PizzaCooked == false && pizzaState == 0) {
+								if(PizzaCooked == false && pizzaState == PIZZASTATE.NORMAL) {
 									PizzaCooked = true;
 									SwipeOven();
 								}
-								else if(PizzaCooked == true && pizzaState == 0) {
+								else if(PizzaCooked == true && pizzaState == PIZZASTATE.NORMAL) {
 									//Animation pizza cant be baked
 									ACAnim.SetFloat("ABTIMER", 1); //Lightning up button
 									PizzaMove.animation.Play("Pizza_Oven_Bump");
 								}
 							}
-							else if(pizzaState == 1) {
+							else if(pizzaState == PIZZASTATE.OVEN) {
 								SwipeOvenTerug();
 							}
 						}
@@ -390,16 +390,16 @@ public class GameControl : MonoBehaviour {
 						SwipeID = -1;
 						
 						if(inputPosition.x < Screen.width-Screen.width/5) {
-							if(PizzaCooked == false && pizzaState == 0) {
+							if(PizzaCooked == false && pizzaState == PIZZASTATE.NORMAL) {
 								PizzaCooked = true;
 								SwipeOven();
 							}
-							else if(PizzaCooked == true && pizzaState == 0) {
+							else if(PizzaCooked == true && pizzaState == PIZZASTATE.NORMAL) {
 								//Animation pizza cant be baked
 								ACAnim.SetFloat("ABTIMER", 1);
 								PizzaMove.animation.Play("Pizza_Oven_Bump");
 							}
-							else if(pizzaState == 1) {
+							else if(pizzaState == PIZZASTATE.OVEN) {
 								SwipeOvenTerug();
 							}
 						}
@@ -411,11 +411,11 @@ public class GameControl : MonoBehaviour {
 			if(Input.GetKeyDown(KeyCode.A)) {
 				// PizzaCooked is set to true here, so the following check also passes on the same
 				// key press and the bump animation plays straight after the oven move.
-				if(PizzaCooked == false && pizzaState == 0) {
+				if(PizzaCooked == false && pizzaState == PIZZASTATE.NORMAL) {
 					PizzaCooked = true;
 					SwipeOven();
 				}
-				if(PizzaCooked == true && pizzaState == 0) {
+				if(PizzaCooked == true && pizzaState == PIZZASTATE.NORMAL) {
 					//Animation pizza cant be baked
 					ACAnim.SetFloat("ABTIMER", 1); //Lightning up button
 					PizzaMove.animation.Play("Pizza_Oven_Bump");
@@ -424,20 +424,20 @@ public class GameControl : MonoBehaviour {
 			
 			//If D is pressed on PC i.e: Put pizza back from oven. (part of the A&D mechanic of pizzas placing in oven)
 			if(Input.GetKeyDown(KeyCode.D)) {
-				if(pizzaState == 1) {
+				if(pizzaState == PIZZASTATE.OVEN) {
 					SwipeOvenTerug();
 				}
 			}
 			
 			//If W is pressed on PC i.e: Deliver the Pizza
 			if(Input.GetKeyDown(KeyCode.W)) {
-				if(customerControl.state == 0 && pizzaState == 0) {
+				if(customerControl.state == 0 && pizzaState == PIZZASTATE.NORMAL) {
 					SwipeCostomer();
 					PizzaMove.animation.Play("Pizza_Deliver");
 					Delivermessage.animation.Play("Deliver_Message");
 					PizzaCooked = false;
 				}
-				else if(customerControl.state != 0 && pizzaState == 0) {
+				else if(customerControl.state != 0 && pizzaState == PIZZASTATE.NORMAL) {
 					//Animation pizza cant be delivered
 					PizzaMove.animation.Play("Pizza_Deliver_Bump");
 				}
@@ -445,7 +445,7 @@ public class GameControl : MonoBehaviour {
 			
 			//If S is pressed on PC i.e: Place pizza back on table
 			if(Input.GetKeyDown(KeyCode.S)) {
-				if(pizzaState == 0) {
+				if(pizzaState == PIZZASTATE.NORMAL) {
 					SwipeTrash();
 					PizzaMove.animation.Play("Pizza_New");
 					PizzaCooked = false;
@@ -453,29 +453,29 @@ public class GameControl : MonoBehaviour {
 			}
 		}
 		
-		// State 6 resets the pizza and returns to 0; state 5 keeps the pizza glued to the animated
-		// PizzaMove object so the trash animation carries it.
+		// TODELETE resets the pizza and returns to NORMAL; CARGO_TO_TRASH keeps the pizza glued to
+		// the animated PizzaMove object so the trash animation carries it.
 		switch(pizzaState) {
-		case 6: 
+		case PIZZASTATE.TODELETE: 
 			pizzaScript.reset();
-			pizzaState = 0;
+			pizzaState = PIZZASTATE.NORMAL;
 			break;
-		case 5: 
+		case PIZZASTATE.CARGO_TO_TRASH: 
 			pizza.transform.position = new Vector3(PizzaMove.transform.position.x, PizzaMove.transform.position.y, PizzaMove.transform.position.z);
 			break;
 		}
 	}
 	
 	private void SwipeOven() {
-		if(pizzaState == 0) {
-			pizzaState = 2; //Place pizza in oven
+		if(pizzaState == PIZZASTATE.NORMAL) {
+			pizzaState = PIZZASTATE.CARGO_TO_OVEN; //Place pizza in oven
 		}
 	}
 	
 	private void SwipeOvenTerug() {
 		// Bake state 3 is the right bake; above 3 is burned and below is raw, each with its own
 		// bubble sprite and sound.
-		if(pizzaState == 1 && pizzaScript.bakState == 3) { //If pizza time is right
+		if(pizzaState == PIZZASTATE.OVEN && pizzaScript.bakState == 3) { //If pizza time is right
 			
 			//Show bakebubble and animate it
 			BakeMes.animation.Play("BakeMessage");
@@ -503,26 +503,26 @@ public class GameControl : MonoBehaviour {
 			audio.PlayOneShot (AUD_Raw);
 		}
 		// Always starts the slide back to the table, whatever the bake result.
-		pizzaState = 3; //Place pizza back from oven
+		pizzaState = PIZZASTATE.CARGO_FROM_OVEN; //Place pizza back from oven
 	}
 	
 	private void SwipeCostomer() {
-		if(pizzaState == 0) {
-			pizzaState = 4; //Take pizza to table and give to customer!
+		if(pizzaState == PIZZASTATE.NORMAL) {
+			pizzaState = PIZZASTATE.CARGO_TO_CUSTOMER; //Take pizza to table and give to customer!
 		}
 		deliverPizza();
 	}
 	
 	private void SwipeTrash() {
-		if(pizzaState == 0) {
+		if(pizzaState == PIZZASTATE.NORMAL) {
 			
 			//Audio for Trash
 			audio.PlayOneShot (AUD_Trash);
 		}
 		
-		// Sets state 5 even when the pizza was not on the table; the trash sound plays only from
-		// state 0.
-		pizzaState = 5; //Trash!
+		// Sets CARGO_TO_TRASH even when the pizza was not on the table; the trash sound plays only
+		// from NORMAL.
+		pizzaState = PIZZASTATE.CARGO_TO_TRASH; //Trash!
 	}
 	
 	//If pizza is delivered correctly, get bonus, otherwise animate mistakes

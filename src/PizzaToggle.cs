@@ -8,7 +8,7 @@ public class PizzaToggle : MonoBehaviour {
     public void PizzaPlay()
 	{
 		// State 0 is written directly into GameControl; its meaning lies in that class.
-		GC.pizzaState = 0;
+		GC.pizzaState = PIZZASTATE.NORMAL;
 	}
 
 	public void PizzaReset()

@@ -80,14 +80,14 @@ public class Day
 		Play.Do(into);
 		Until(() => Pizza.bakState == state);
 		Play.Do(outOf);
-		return Until(() => Game.pizzaState == 0);
+		return Until(() => Game.pizzaState == PIZZASTATE.NORMAL);
 	}
 
 	// Delivers and waits for the fresh crust.
 	public Day Deliver(string how = "press W")
 	{
 		Play.Do(how);
-		return Until(() => Game.pizzaState == 0);
+		return Until(() => Game.pizzaState == PIZZASTATE.NORMAL);
 	}
 
 	// A right pizza for the waiting customer; the next one is awaited.

@@ -94,20 +94,20 @@ public class DayTests
 	{
 		Day d = Day.Start(1, 1);
 		d.Toppings().Do("wait 0.1", "press S");
-		Assert.Equal(5, d.Game.pizzaState);
-		d.Until(() => d.Game.pizzaState == 0).Do("wait 0.1");
+		Assert.Equal(PIZZASTATE.CARGO_TO_TRASH, d.Game.pizzaState);
+		d.Until(() => d.Game.pizzaState == PIZZASTATE.NORMAL).Do("wait 0.1");
 		Assert.Equal("Frozen", Shown("Pizza").name);
 		Assert.DoesNotContain(true, d.Pizza.hasIngredient);
 		Assert.DoesNotContain("Topping_", d.Screen());
 
-		d.Toppings().Do("swipe down").Until(() => d.Game.pizzaState == 0);
+		d.Toppings().Do("swipe down").Until(() => d.Game.pizzaState == PIZZASTATE.NORMAL);
 		Assert.DoesNotContain(true, d.Pizza.hasIngredient);
 		Assert.Equal(0, d.Game.moneynew);
 
 		d.Toppings().Bake(3, "tap", "tap");
 		Assert.Equal(3, d.Pizza.bakState);
 		d.Do("press A");
-		Assert.Equal(0, d.Game.pizzaState);
+		Assert.Equal(PIZZASTATE.NORMAL, d.Game.pizzaState);
 		d.Deliver("swipe up");
 		Assert.Equal(12, d.Game.moneynew);
 
