@@ -86,24 +86,24 @@ public class CustomerControl : MonoBehaviour {
 
 		// Picks between 1 and the level maximum ingredients, averaging about the level mean
 		// because Random.value*2 averages 1.
-		int num = Mathf.CeilToInt(Random.value * LevelTable.getKlantIngrGem() * 2);
-		num = Mathf.Min(num, LevelTable.getKlantIngrMax());
-		num = Mathf.Max(num, 1);
+		int ingredientsToPick = Mathf.CeilToInt(Random.value * LevelTable.getKlantIngrGem() * 2);
+		ingredientsToPick = Mathf.Min(ingredientsToPick, LevelTable.getKlantIngrMax());
+		ingredientsToPick = Mathf.Max(ingredientsToPick, 1);
 
-		while (num > 0) {
+		while (ingredientsToPick > 0) {
 			int i = Mathf.FloorToInt(Random.value * 6);
 			// Random.value can be exactly 1, which would give index 6; this keeps it in range.
 			i = Mathf.Min(i, 5);
 
 			// Only ingredients whose shelf slot is unlocked in this level are taken. If the level
-			// offers fewer ingredients than num, this loop never ends.
+			// offers fewer ingredients than ingredientsToPick, this loop never ends.
 			if (!wantIngredient[i] && customerToShelfIngredient(i) <= LevelTable.getLevelIngrAmount() - 1) {
 				wantIngredient[i] = true;
 
 				// Add ingredient text to the textbox
 				textBoxScript.addIngredient(i);
 
-				num--;
+				ingredientsToPick--;
 			}
 		}
 		waitingWait = 0;
