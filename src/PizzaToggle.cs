@@ -7,7 +7,7 @@ public class PizzaToggle : MonoBehaviour {
 
     public void PizzaPlay()
 	{
-		// State 0 is written directly into GameControl; its meaning lies in that class.
+		// NORMAL is written directly into GameControl.pizzaState.
 		GC.pizzaState = PIZZASTATE.NORMAL;
 	}
 
